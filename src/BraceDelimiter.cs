@@ -1,0 +1,14 @@
+using System.Runtime.CompilerServices;
+using IKVM.Attributes;
+
+namespace com.obnovan.simian
+{
+	[SourceFile((string)null)]
+	internal sealed class BraceDelimiter : Z
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public BraceDelimiter(ISourceWriter writer) : base('{', '}', writer)
+		{
+		}
+	}
+}

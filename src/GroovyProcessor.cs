@@ -1,0 +1,9 @@
+namespace com.obnovan.simian
+{
+    internal sealed class GroovyProcessor : JavaProcessor
+    {
+        internal GroovyProcessor()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using ns8 = com.obnovan.simian;
+
+namespace com.obnovan.simian
+{
+	public interface IHashFunction
+	{
+		int ComputeHash(long value);
+	}
+}

@@ -1,0 +1,9 @@
+using ns8 = com.obnovan.simian;
+
+namespace com.obnovan.simian
+{
+	public interface IParserFactory
+	{
+		ns8.IParser CreateParser(ns8.ILineHandler handler, ns8.Options options);
+	}
+}

@@ -1,0 +1,115 @@
+#pragma warning disable 1591
+
+namespace com.obnovan.simian
+{
+	using java.util;
+	using Character = java.lang.Character;
+
+	internal sealed class IdentifierClassifier : TokenEmitter
+	{
+		private Set types;
+
+		private Set keywords;
+
+		private string pendingName;
+
+		private void FlushPendingName()
+		{
+			if (pendingName != null)
+			{
+				base.EmitName(pendingName, 2);
+				pendingName = null;
+			}
+		}
+
+		private bool IsAllUpperCase(string text)
+		{
+			for (int num = text.Length - 1; num >= 0; num--)
+			{
+				if (Character.isLowerCase(text[num])) return false;
+			}
+			return true;
+		}
+
+		private bool IsTypeName(string text)
+		{
+			return Character.isUpperCase(text[0]) && text.Length > 1;
+		}
+
+		public IdentifierClassifier(ISourceWriter writer, Set types, Set keywords)
+		  : base(writer)
+		{
+		  Guard.A(types, "types");
+		  Guard.A(keywords, "keywords");
+		  this.types = types;
+		  this.keywords = keywords;
+		}
+
+		public override void EmitInteger(int num)
+		{
+			pendingName = null;
+			base.EmitInteger(num);
+		}
+
+		public override void EmitDouble(double num)
+		{
+			FlushPendingName();
+			base.EmitDouble(num);
+		}
+
+		public override void EmitName(string text, int l)
+		{
+			Guard.A(text, "name");
+			FlushPendingName();
+			if (types.contains(text))
+			{
+				base.EmitName(text, 4);
+			}
+			else if (keywords.contains(text))
+			{
+				base.EmitName(text, 5);
+			}
+			else if (IsAllUpperCase(text))
+			{
+				base.EmitName(text, 3);
+			}
+			else if (IsTypeName(text))
+			{
+				base.EmitName(text, 4);
+			}
+			else
+			{
+				pendingName = text;
+			}
+		}
+
+		public override void EmitTextChar(string text, char c)
+		{
+			FlushPendingName();
+			base.EmitTextChar(text, c);
+		}
+
+		public override void EmitChar(char c)
+		{
+			if (pendingName != null)
+			{
+				if (c == 40)
+				{
+					base.EmitName(pendingName, 1);
+				}
+				else
+				{
+					base.EmitName(pendingName, 2);
+				}
+				pendingName = null;
+			}
+			base.EmitChar(c);
+		}
+
+		public override void EmitEnd()
+		{
+			FlushPendingName();
+			base.EmitEnd();
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using java.lang;
+
+namespace com.obnovan.simian
+{
+	internal sealed class IgnoreRegionFilter : FilteringDecorator
+	{
+        private BlockNestingTracker tracker;
+
+		public IgnoreRegionFilter(ILineHandler enumerator, BlockMarkers markers) : base(enumerator)
+		{
+			this.tracker = new BlockNestingTracker(markers);
+		}
+
+        public override void Handle(int num, HashingStringBuilder line)
+		{
+			BlockNestingTracker nesting = this.tracker;
+			if (!nesting.TrackLine(CharSequence.Cast(line)))
+			{
+				base.Handle(num, line);
+			}
+		}
+	}
+}

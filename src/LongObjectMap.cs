@@ -1,0 +1,220 @@
+using System;
+using ns8 = com.obnovan.simian;
+
+namespace com.obnovan.simian
+{
+	internal sealed class LongObjectMap : ns8.LongHashBase
+	{
+		[global::System.NonSerialized]
+		protected internal    global::System.Object[] values;
+		
+		public LongObjectMap()
+		{
+		}
+		
+		public global::System.Object Get(long key)
+		{
+			int index = this.FindKeyIndex(key);
+			return index >= 0?this.values[index]:null;
+		}
+		
+		public global::System.Object Put(long key, global::System.Object value)
+		{
+			global::System.Object previous = null;
+			int index = this.FindInsertIndex(key);
+			bool isNew = true;
+			if (index < 0)
+			{
+				index = - index - 1;
+				previous = this.values[index];
+				isNew = false;
+			}
+			
+			int previousState = (sbyte) ((ns8.K) this).I[index];
+			this.keys[index] = key;
+			((ns8.K) this).I[index] = 1;
+			this.values[index] = value;
+			if (isNew)
+			{
+				((ns8.PA) this).A(previousState == 0);
+			}
+			
+			return previous;
+		}
+		
+		public ns8.LongMapCursor GetCursor()
+		{
+			return new ns8.LongMapCursor(this);
+		}
+		
+		public override void  Clear()
+		{
+			base.Clear();
+			long[] keys = this.keys;
+			global::System.Object[] values = this.values;
+			byte[] states = ((ns8.K) this).I;
+			int index = keys.Length;
+			while (true)
+			{
+				int current = index;
+				index -= 1;
+				if (current <= 0)
+					break;
+				
+				keys[index] = 0L;
+				values[index] = null;
+				states[index] = (byte) 0;
+			}
+		}
+		
+		protected internal override void  RemoveAt(int index)
+		{
+			base.RemoveAt(index);
+			this.values[index] = null;
+		}
+		
+		protected internal override int Resize(int capacity)
+		{
+			int size = base.Resize(capacity);
+			this.values = new global::System.Object[size];
+			return size;
+		}
+		
+		protected internal override void  Rehash(int capacity)
+		{
+			int oldLength = this.keys.Length;
+			long[] oldKeys = this.keys;
+			global::System.Object[] oldValues = this.values;
+			byte[] oldStates = ((ns8.K) this).I;
+			this.keys = new long[capacity];
+			this.values = new global::System.Object[capacity];
+			((ns8.K) this).I = new byte[capacity];
+			int index = oldLength;
+			while (true)
+			{
+				int current = index;
+				index -= 1;
+				if (current <= 0)
+					break;
+				
+				if ((sbyte) oldStates[index] == 1)
+				{
+					long key = oldKeys[index];
+					int slot = this.FindInsertIndex(key);
+					this.keys[slot] = key;
+					this.values[slot] = oldValues[index];
+					((ns8.K) this).I[slot] = 1;
+				}
+			}
+		}
+		
+		public global::System.Object Remove(long key)
+		{
+			global::System.Object previous = null;
+			int index = this.FindKeyIndex(key);
+			if (index >= 0)
+			{
+				previous = this.values[index];
+				this.RemoveAt(index);
+			}
+			
+			return previous;
+		}
+		
+		public global::System.Object[] GetValues()
+		{
+			global::System.Object[] result = new global::System.Object[((ns8.K) this).D()];
+			global::System.Object[] values = this.values;
+			byte[] states = ((ns8.K) this).I;
+			int index = values.Length;
+			int count = 0;
+			while (true)
+			{
+				int current = index;
+				index -= 1;
+				if (current <= 0)
+					break;
+				
+				if ((sbyte) states[index] == 1)
+				{
+					result[count++] = values[index];
+				}
+			}
+			
+			return result;
+		}
+		
+		public long[] GetKeys()
+		{
+			long[] result = new long[((ns8.K) this).D()];
+			long[] keys = this.keys;
+			byte[] states = ((ns8.K) this).I;
+			int index = keys.Length;
+			int count = 0;
+			while (true)
+			{
+				int current = index;
+				index -= 1;
+				if (current <= 0)
+					break;
+				
+				if ((sbyte) states[index] == 1)
+				{
+					result[count++] = keys[index];
+				}
+			}
+			
+			return result;
+		}
+		
+		public bool ContainsValue(global::System.Object value)
+		{
+			byte[] states = ((ns8.K) this).I;
+			global::System.Object[] values = this.values;
+			int index;
+			if (null == value)
+			{
+				index = values.Length;
+				while (true)
+				{
+					int current = index;
+					index -= 1;
+					if (current > 0)
+					{
+						if ((sbyte) states[index] != 1 || value != values[index])
+							continue;
+						
+						return true;
+					}
+					
+					break;
+				}
+			}
+			else
+			{
+				index = values.Length;
+				while (true)
+				{
+					int current = index;
+					index -= 1;
+					if (current > 0)
+					{
+						if ((sbyte) states[index] != 1 || value != values[index] && !java.lang.Object.instancehelper_equals(value, values[index]))
+							continue;
+						
+						return true;
+					}
+					
+					break;
+				}
+			}
+			
+			return false;
+		}
+		
+		public bool HasKey(long key)
+		{
+			return ((ns8.LongHashBase) this).ContainsKey(key);
+		}
+	}
+}

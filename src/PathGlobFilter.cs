@@ -1,0 +1,18 @@
+using java.io;
+
+namespace com.obnovan.simian
+{
+    internal sealed class PathGlobFilter : GlobFileFilter
+    {
+        public PathGlobFilter(GlobPattern glob)
+            : base(glob)
+        {
+        }
+
+        public override bool accept(File file)
+        {
+            Guard.A(file, "file");
+            return base.MatchesPath(file.getPath(), false);
+        }
+    }
+}

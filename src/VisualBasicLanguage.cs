@@ -1,0 +1,165 @@
+using java.util;
+
+namespace com.obnovan.simian
+{
+	internal sealed class VisualBasicLanguage : LanguageProcessorBase
+	{
+		private static Set RESERVED_WORDS;
+
+		private static Set IGNORED_KEYWORDS;
+
+		private static Set KEYWORDS_IGNORE_REGIONS;
+
+		private static BlockMarkers BLOCK_MARKERS;
+
+		private static Set KEYWORDS;
+
+		private static Set BLOCK_MARKER_KEYWORDS;
+
+		private static Set BLOCK_TERMINATORS;
+
+		private const string REGION_START = "#Region";
+
+		private const string REGION_END = "#End";
+
+		static VisualBasicLanguage()
+		{
+			BLOCK_MARKERS = new BlockMarkers(VisualBasicLanguage.REGION_START, VisualBasicLanguage.REGION_END);
+			RESERVED_WORDS = new java.util.HashSet(
+				java.util.Arrays.asList(new string[]
+				{
+					"Boolean", "Byte", "Char", "Date", "Decimal",
+					"Double", "Integer", "Long", "Object", "Short",
+					"Single", "String"
+				})
+			);
+			KEYWORDS = new java.util.HashSet(
+				java.util.Arrays.asList(new string[]
+				{
+					"Ansi", "Alias", "Auto", "ByRef", "ByVal", "Class",
+					"Const", "Delegate", "Default", "Dim", "Enum", "Event",
+					"Friend", "Function", "Handles", "Inherits", "Interface",
+					"Implements", "Let", "Lib", "Module", "MustInherit",
+					"MustOverride", "NotInheritable", "NotOverridable",
+					"Optional", "Overloads", "Overridable", "Overrides",
+					"ParamArray", "Preserve", "Private", "Property",
+					"Protected", "Public", "ReadOnly", "ReDim", "Shadows",
+					"Shared", "Static", "Structure", "Sub", "SyncLock",
+					"Unicode", "Variant", "WithEvents", "WriteOnly"
+				})
+			);
+			BLOCK_MARKER_KEYWORDS = new java.util.HashSet(
+				java.util.Arrays.asList(new string[]
+				{
+					"AddHandler", "AddressOf", "And", "AndAlso", "As",
+					"Call", "Case", "Catch", "DirectCast", "Do", "Each", "Else",
+					"ElseIf", "Erase", "Error", "Exit", "Finally", "For",
+					"Get", "GetType", "GoSub", "GoTo", "If", "In", "Is", "Like",
+					"Loop", "Mod", "New", "Next", "Not", "Or", "OrElse",
+					"RaiseEvent", "RemoveHandler", "Resume", "Return", "Select",
+					"Set", "Step", "Stop", "Throw", "To", "Try", "TypeOf",
+					"Until", "While", "When", "With", "Xor"
+				})
+			);
+			BLOCK_TERMINATORS = new java.util.HashSet(
+				java.util.Arrays.asList(new string[]
+				{
+					"End",
+					"Then"
+				})
+			);
+			KEYWORDS_IGNORE_REGIONS = new java.util.HashSet(
+				java.util.Arrays.asList(new string[]
+				{
+					"Assembly", "Declare", "Imports", "Namespace", "On",
+					"Option", "REM"
+				})
+			);
+			IGNORED_KEYWORDS = new java.util.HashSet();
+			IGNORED_KEYWORDS.addAll(KEYWORDS_IGNORE_REGIONS);
+			IGNORED_KEYWORDS.add(REGION_START);
+			IGNORED_KEYWORDS.add(REGION_END);
+			BLOCK_MARKER_KEYWORDS.addAll(KEYWORDS);
+			BLOCK_MARKER_KEYWORDS.addAll(BLOCK_TERMINATORS);
+			BLOCK_MARKER_KEYWORDS.addAll(IGNORED_KEYWORDS);
+		}
+
+		internal VisualBasicLanguage()
+		{
+		}
+
+		public override IParser CreateTokenizer(ILineHandler enumerator, Options options)
+		{
+			Guard.A(options, "options");
+			ILineHandler obj = enumerator;
+			Set set = IGNORED_KEYWORDS;
+			if (options.hasOption(Option.IGNORE_REGIONS))
+			{
+				obj = new IgnoreRegionFilter(enumerator, BLOCK_MARKERS);
+				set = KEYWORDS_IGNORE_REGIONS;
+			}
+			ISourceWriter writer = this.A(obj, options, KEYWORDS, set);
+			DA terminatorWriter = new DA(BLOCK_TERMINATORS, writer);
+			KeywordClassifier classifier = new KeywordClassifier(this, terminatorWriter);
+			StringLiteralHandler literalHandler = new StringLiteralHandler(classifier);
+			return new ResultAdapter(literalHandler);
+		}
+
+		internal static Set GetTypeNames()
+		{
+			return RESERVED_WORDS;
+		}
+
+		internal static Set GetAllKeywords()
+		{
+			return BLOCK_MARKER_KEYWORDS;
+		}
+
+		public static void EnsureInitialized()
+		{
+		}
+
+		internal sealed class StringLiteralHandler : TokenEmitter
+		{
+			public StringLiteralHandler(ISourceWriter writer) : base(writer)
+			{
+			}
+
+			public override void HandleChar(string line, char endWith)
+			{
+				int num = (int)endWith;
+				if (num == 34)
+				{
+					base.HandleChar(line, (char)num);
+				}
+			}
+		}
+
+		internal sealed class KeywordClassifier : TokenEmitter
+		{
+			internal VisualBasicLanguage language;
+
+			public KeywordClassifier(VisualBasicLanguage language, ISourceWriter writer) : base(writer)
+			{
+				this.language = language;
+			}
+
+			public override void ClassifyToken(string line, int kind)
+			{
+				Guard.A(line, "name");
+				if (VisualBasicLanguage.GetTypeNames().contains(line))
+				{
+					base.ClassifyToken(line, 4);
+				}
+				else if (VisualBasicLanguage.GetAllKeywords().contains(line))
+				{
+					base.ClassifyToken(line, 5);
+				}
+				else
+				{
+					base.ClassifyToken(line, 2);
+				}
+			}
+		}
+	}
+}
