@@ -4,6 +4,10 @@ namespace com.obnovan.simian
 {
     internal sealed class BlockReportListener : TextReport
     {
+        public BlockReportListener(java.io.OutputStream output, bool includeHeader) : base(output, includeHeader)
+        {
+        }
+
         public override void fileProcessed(SourceFile sourceFile)
         {
         }
@@ -11,7 +15,7 @@ namespace com.obnovan.simian
         public override void block(Block block)
         {
             Guard.A(block, "block");
-            A(new StringBuilder().append(" Between lines ").append(block.getStartLineNumber()).append(" and ").append(block.getEndLineNumber()).append(" in ").append(block.getSourceFile().getFilename()).toString());
+            WriteLine(new StringBuilder().append(" Between lines ").append(block.getStartLineNumber()).append(" and ").append(block.getEndLineNumber()).append(" in ").append(block.getSourceFile().getFilename()).toString());
         }
     }
 }

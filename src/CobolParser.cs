@@ -15,9 +15,9 @@ namespace com.obnovan.simian
 				{
 					break;
 				}
-				writer.A(clr.getLineNumber());
+				writer.EmitInteger(clr.getLineNumber());
 				writer.WriteStatement(text);
-				writer.A();
+				writer.EmitEnd();
 			}
 			return clr.getLineNumber();
 		}

@@ -23,25 +23,25 @@ namespace com.obnovan.simian
 		{
 		}
 
-		public override void HandleLine(string name)
+		public override void WriteStatement(string name)
 		{
 			if (String.instancehelper_endsWith(name, "'"))
 			{
 				if (String.instancehelper_length(name) == 1)
 				{
-					base.A('\'');
+					base.EmitChar('\'');
 				}
 				else
 				{
 					int startFrom = !String.instancehelper_startsWith(name, "=")?0:1;
 					if (isComment(name, startFrom))
 					{
-						base.HandleChar(String.instancehelper_substring(name, String.instancehelper_indexOf(name, "'") + 1, String.instancehelper_length(name) - 1), '"');
+						base.EmitTextChar(String.instancehelper_substring(name, String.instancehelper_indexOf(name, "'") + 1, String.instancehelper_length(name) - 1), '"');
 						return ;
 					}
 				}
 			}
-			base.HandleLine(name);
+			base.WriteStatement(name);
 		}
 	}
 }

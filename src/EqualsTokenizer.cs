@@ -5,7 +5,7 @@ namespace com.obnovan.simian
         private void WriteEqualsToken(string token)
         {
             if (java.lang.String.instancehelper_equals("=begin", token) || java.lang.String.instancehelper_equals("=end", token))
-                base.WriteToken(token, 5);
+                base.EmitName(token, 5);
             else
                 SplitOnEquals(token);
         }
@@ -19,7 +19,7 @@ namespace com.obnovan.simian
                 if (index != -1)
                 {
                     WriteRange(token, start, index);
-                    base.A('=');
+                    base.EmitChar('=');
                     start = index + 1;
                     index = java.lang.String.instancehelper_indexOf(token, 61, index + 1);
                 }
@@ -32,19 +32,19 @@ namespace com.obnovan.simian
         private void WriteRange(string token, int start, int end)
         {
             if (start < end)
-                base.WriteToken(java.lang.String.instancehelper_substring(token, start, end), 0);
+                base.EmitName(java.lang.String.instancehelper_substring(token, start, end), 0);
         }
 
         public EqualsTokenizer(ISourceWriter writer) : base(writer)
         {
         }
 
-        public override void WriteToken(string token, int kind)
+        public override void EmitName(string token, int kind)
         {
             if (-1 != java.lang.String.instancehelper_indexOf(token, "="))
                 WriteEqualsToken(token);
             else
-                base.WriteToken(token, kind);
+                base.EmitName(token, kind);
         }
     }
 }

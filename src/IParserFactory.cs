@@ -4,6 +4,6 @@ namespace com.obnovan.simian
 {
 	public interface IParserFactory
 	{
-		ns8.IParser CreateParser(ns8.ILineHandler handler, ns8.Options options);
+		ns8.IParser Tokenize(ns8.ILineHandler handler, ns8.Options options);
 	}
 }

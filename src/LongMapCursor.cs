@@ -12,6 +12,11 @@ namespace com.obnovan.simian
 			this.A();
 		}
 		
+		public bool B()
+		{
+			return this.HasNext();
+		}
+		
 		public global::System.Object GetValue()
 		{
 			return this.map.values[ ((ns8.B) this).az];

@@ -88,7 +88,7 @@ namespace com.obnovan.simian
 		{
 		}
 
-		public override IParser CreateTokenizer(ILineHandler enumerator, Options options)
+		public override IParser Tokenize(ILineHandler enumerator, Options options)
 		{
 			Guard.A(options, "options");
 			ILineHandler obj = enumerator;
@@ -125,12 +125,12 @@ namespace com.obnovan.simian
 			{
 			}
 
-			public override void HandleChar(string line, char endWith)
+			public override void EmitTextChar(string line, char endWith)
 			{
 				int num = (int)endWith;
 				if (num == 34)
 				{
-					base.HandleChar(line, (char)num);
+					base.EmitTextChar(line, (char)num);
 				}
 			}
 		}
@@ -144,20 +144,20 @@ namespace com.obnovan.simian
 				this.language = language;
 			}
 
-			public override void ClassifyToken(string line, int kind)
+			public override void EmitName(string line, int kind)
 			{
 				Guard.A(line, "name");
 				if (VisualBasicLanguage.GetTypeNames().contains(line))
 				{
-					base.ClassifyToken(line, 4);
+					base.EmitName(line, 4);
 				}
 				else if (VisualBasicLanguage.GetAllKeywords().contains(line))
 				{
-					base.ClassifyToken(line, 5);
+					base.EmitName(line, 5);
 				}
 				else
 				{
-					base.ClassifyToken(line, 2);
+					base.EmitName(line, 2);
 				}
 			}
 		}

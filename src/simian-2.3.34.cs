@@ -12,7 +12,7 @@ internal sealed class SourceParserFactory : ParserFactory
         internal SourceParserFactory() { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-        public override IParser Create(ILineHandler handler, Options options) { return new SourceParser(this.B(handler, options)); }
+        public override IParser Tokenize(ILineHandler handler, Options options) { return new SourceParser(this.B(handler, options)); }
 
 		internal sealed class SourceParser : ParserBase
 		{
@@ -49,7 +49,7 @@ internal sealed class ProcessingFactory : ParserFactory
         internal ProcessingFactory() { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-        public override IParser Create(ILineHandler handler, Options options)
+        public override IParser Tokenize(ILineHandler handler, Options options)
 		{
 			ISourceWriter writer = this.B(handler, options);
 			CommentHandler commentHandler = new CommentHandler(writer);
@@ -220,6 +220,9 @@ internal sealed class AuditListenerFactory : java.lang.Object
 
 internal sealed partial class EmacsListener : TextReport
 	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public EmacsListener(java.io.OutputStream output, bool includeHeader) : base(output, includeHeader) { }
+
 		public override void fileProcessed(SourceFile sourceFile) { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -232,6 +235,9 @@ internal sealed partial class EmacsListener : TextReport
 
 internal sealed partial class VisualStudioListener : TextReport
 	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public VisualStudioListener(java.io.OutputStream output, bool includeHeader) : base(output, includeHeader) { }
+
 		public override void fileProcessed(SourceFile sourceFile) { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -349,6 +355,28 @@ public override void block(Block block)
 		}
 
 		public void endCheck(CheckSummary summary) { }
+
+		internal SetTrackingListener(object check)
+		{
+			this.check = check;
+		}
+
+		public void startCheck(Options options)
+		{
+			this.count = 0;
+		}
+
+		public void block(Block block)
+		{
+			this.count++;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void endSet(string text)
+		{
+			this.currentText = text;
+			this.previousLineCount = this.currentLineCount;
+		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal SetTrackingListener(object check, SimianCheckSentinel sentinel) : 

@@ -1,0 +1,21 @@
+namespace com.obnovan.simian
+{
+	/// <summary> An open-addressing hash with one state per slot: 0 free, 1 full, 2 removed.</summary>
+	internal abstract class K : PA
+	{
+		protected internal byte[] I;
+
+		protected internal override int Resize(int requested)
+		{
+			int capacity = base.Resize(requested);
+			I = new byte[capacity];
+			return capacity;
+		}
+
+		protected internal override void RemoveAt(int index)
+		{
+			I[index] = 2;
+			base.RemoveAt(index);
+		}
+	}
+}

@@ -1,0 +1,85 @@
+namespace com.obnovan.simian
+{
+	/// <summary> A ring of at most a fixed number of items, taken out oldest first.</summary>
+	internal sealed class RecyclePool : java.lang.Object
+	{
+		private object[] items;
+
+		private int first;
+
+		private int end;
+
+		private int size;
+
+		public RecyclePool(int capacity)
+		{
+			items = new object[capacity];
+		}
+
+		public void A(object item)
+		{
+			Guard.A(size < items.Length, "pool is full");
+			items[end] = item;
+			end = A(this, end);
+			size++;
+		}
+
+		/// <summary> Takes out the oldest item.</summary>
+		public object C()
+		{
+			Guard.A(size > 0, "pool is empty");
+			object item = items[first];
+			items[first] = null;
+			first = A(this, first);
+			size--;
+			return item;
+		}
+
+		public int E()
+		{
+			return size;
+		}
+
+		public int D()
+		{
+			return items.Length;
+		}
+
+		public void B()
+		{
+			System.Array.Clear(items, 0, items.Length);
+			first = end = size = 0;
+		}
+
+		/// <summary> An iterator over the items, oldest first.</summary>
+		public java.util.Iterator A()
+		{
+			return new SetIterator(this);
+		}
+
+		internal static int D(RecyclePool pool)
+		{
+			return pool.first;
+		}
+
+		internal static int C(RecyclePool pool)
+		{
+			return pool.end;
+		}
+
+		internal static bool B(RecyclePool pool)
+		{
+			return pool.size == pool.items.Length;
+		}
+
+		internal static int A(RecyclePool pool, int index)
+		{
+			return (index + 1) % pool.items.Length;
+		}
+
+		internal static object[] A(RecyclePool pool)
+		{
+			return pool.items;
+		}
+	}
+}
