@@ -361,21 +361,16 @@ public override void block(Block block)
 			this.check = check;
 		}
 
-		public void startCheck(Options options)
-		{
-			this.count = 0;
-		}
+		public void startCheck(Options options) { }
 
 		public void block(Block block)
 		{
 			this.count++;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void endSet(string text)
 		{
 			this.currentText = text;
-			this.previousLineCount = this.currentLineCount;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
