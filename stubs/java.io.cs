@@ -57,11 +57,6 @@ namespace java.io
 			global::System.Array.Sort(names, global::System.StringComparer.Ordinal);
 			return names;
 		}
-
-		public override string toString()
-		{
-			return path;
-		}
 	}
 
 	public abstract class Reader : java.lang.Object
@@ -97,11 +92,6 @@ namespace java.io
 				index = 0;
 			}
 			return chars[index++];
-		}
-
-		public override void close()
-		{
-			input.close();
 		}
 	}
 
@@ -199,10 +189,6 @@ namespace java.io
 	public abstract class InputStream : java.lang.Object
 	{
 		public abstract int read();
-
-		public virtual void close()
-		{
-		}
 	}
 
 	public abstract class OutputStream : java.lang.Object

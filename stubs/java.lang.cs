@@ -322,16 +322,6 @@ namespace java.lang
 			return value;
 		}
 
-		public override bool equals(object other)
-		{
-			return other is Integer integer && integer.value == value;
-		}
-
-		public override int hashCode()
-		{
-			return value;
-		}
-
 		public override string toString()
 		{
 			return value.ToString(CultureInfo.InvariantCulture);
