@@ -87,6 +87,7 @@ namespace com.obnovan.simian
             if (!sourceFile.B())
             {
                 this.duplicateFileCount++;
+                sourceFile.D();
             }
             base.block(block_0);
         }

@@ -99,9 +99,7 @@ namespace com.obnovan.simian
 						}
 						
 						ns8.Block block = (ns8.Block) iterator.next();
-						ns8.SourceFile file = block.getSourceFile();
 						listener.block(block);
-						file.D();
 					}
 					listener.endSet(null);
 				}

@@ -103,6 +103,10 @@ namespace com.obnovan.simian.Tests
 			Assert.Contains("Found 8 duplicate lines in the following files:", output);
 			Run("-ignoreOverlappingBlocks", "{dir}/a.java");
 			Assert.Contains("Found 0 duplicate lines", output);
+			files.Write("b.java", run);
+			files.Write("c.java", run);
+			Run("-ignoreOverlappingBlocks", "{dir}/b.java", "{dir}/c.java");
+			Assert.Contains("Found 14 duplicate lines in 2 blocks in 2 files", output);
 		}
 
 		[Fact]
