@@ -31,7 +31,7 @@ namespace com.obnovan.simian
 				char indicator = text[6];
 				if (indicator != '*' && indicator != '/')
 				{
-					if (text.Length > 7)
+					if (text.Length >= 7)
 					{
 						text = text.Substring(7, Math.Min(72, text.Length) - 7);
 					}

@@ -30,6 +30,7 @@ namespace com.obnovan.simian
 				if (String.instancehelper_length(name) == 1)
 				{
 					base.EmitChar('\'');
+					return ;
 				}
 				else
 				{

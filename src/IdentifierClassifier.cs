@@ -47,7 +47,7 @@ namespace com.obnovan.simian
 
 		public override void EmitInteger(int num)
 		{
-			pendingName = null;
+			FlushPendingName();
 			base.EmitInteger(num);
 		}
 

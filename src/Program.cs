@@ -21,6 +21,7 @@ namespace com.obnovan.simian
 			List patterns = new ArrayList();
 			List excludes = new ArrayList();
 			List formatters = new ArrayList();
+			List streams = new ArrayList();
 			try
 			{
 				foreach (string arg in args)
@@ -54,7 +55,7 @@ namespace com.obnovan.simian
 					return 0;
 				}
 				List files = FindFiles(patterns, excludes);
-				Checker checker = new Checker(CreateListener(formatters, output), options);
+				Checker checker = new Checker(CreateListener(formatters, streams, output), options);
 				FileLoader loader = new FileLoader(new StreamLoader(checker));
 				for (Iterator iterator = files.iterator(); iterator.hasNext(); )
 				{
@@ -71,6 +72,13 @@ namespace com.obnovan.simian
 			{
 				output.println(new java.lang.StringBuilder().append("Can't read ").append(e.Message).toString());
 				return 2;
+			}
+			finally
+			{
+				for (Iterator iterator = streams.iterator(); iterator.hasNext(); )
+				{
+					((OutputStream) iterator.next()).close();
+				}
 			}
 		}
 
@@ -111,7 +119,7 @@ namespace com.obnovan.simian
 			options.setOption(option, setting);
 		}
 
-		private static AuditListener CreateListener(List formatters, PrintStream output)
+		private static AuditListener CreateListener(List formatters, List streams, PrintStream output)
 		{
 			if (formatters.isEmpty())
 			{
@@ -125,6 +133,7 @@ namespace com.obnovan.simian
 				string type = colon < 0 ? formatter : formatter.Substring(0, colon);
 				Guard.A(AuditListenerFactory.IsKnownType(type), "Unknown formatter: " + type);
 				OutputStream stream = colon < 0 ? new FlushingOutputStream(output) : new FileOutputStream(formatter.Substring(colon + 1));
+				streams.add(stream);
 				listener.add(AuditListenerFactory.Create(type, stream, true));
 			}
 			return listener;

@@ -296,7 +296,7 @@ internal sealed class YamlListener : TextAuditListener
 public override void block(Block block)
 		{
 			Guard.A((object) block, "block");
-			this.WriteLine(new java.lang.StringBuilder().append("            - sourceFile: \"").append(block.getSourceFile().getFilename()).append("\"").toString());
+			this.WriteLine(new java.lang.StringBuilder().append("            - sourceFile: \"").append(java.lang.String.instancehelper_replaceAll(java.lang.String.instancehelper_replaceAll(block.getSourceFile().getFilename(), "\\\\", "\\\\\\\\"), "\"", "\\\\\"")).append("\"").toString());
 			this.WriteLine(new java.lang.StringBuilder().append(@"              startLineNumber: ").append(block.getStartLineNumber()).toString());
 			this.WriteLine(new java.lang.StringBuilder().append(@"              endLineNumber: ").append(block.getEndLineNumber()).toString());
 		}
@@ -307,7 +307,7 @@ public override void block(Block block)
 			if (text != null)
 			{
 				this.Write("          text: \"");
-				this.Write(java.lang.String.instancehelper_replaceAll(java.lang.String.instancehelper_replaceAll(text, "\"", "\\\\\""), "\n", "\\\\n"));
+				this.Write(java.lang.String.instancehelper_replaceAll(java.lang.String.instancehelper_replaceAll(java.lang.String.instancehelper_replaceAll(text, "\\\\", "\\\\\\\\"), "\"", "\\\\\""), "\n", "\\\\n"));
 				this.WriteLine("\"");
 			}
 		}

@@ -96,6 +96,17 @@ namespace com.obnovan.simian.Tests
 		}
 
 		[Fact]
+		public void YamlEscapesBackslashesAndQuotesInNamesAndText()
+		{
+			string text = string.Concat(Enumerable.Range(1, 7).Select(i => "say(\"a\\n" + i + "\");\n"));
+			files.Write("q\"\\d/a.java", text);
+			files.Write("b.java", text);
+			Run("-formatter=yaml", "-reportDuplicateText", "{dir}/q\"\\d/a.java", "{dir}/b.java");
+			Assert.Contains("- sourceFile: \"" + files.Directory + "/q\\\"\\\\d/a.java\"", output);
+			Assert.Contains("text: \"say(\\\"a\\\\n1\\\");\\nsay(", output);
+		}
+
+		[Fact]
 		public void IgnoreOverlappingBlocksDropsBlocksThatOverlapInAFile()
 		{
 			files.Write("a.java", string.Concat(Enumerable.Repeat("same();\n", 9)));
