@@ -57,7 +57,7 @@ namespace com.obnovan.simian
 		{
 			Guard.A(block, "block");
 			WriteLine(new java.lang.StringBuilder()
-				.append("            <block sourceFile=\"").append(EscapeAmpersands(block.getSourceFile().getFilename()))
+				.append("            <block sourceFile=\"").append(java.lang.String.instancehelper_replaceAll(java.lang.String.instancehelper_replaceAll(EscapeAmpersands(block.getSourceFile().getFilename()), "\"", "&quot;"), "<", "&lt;"))
 				.append("\" startLineNumber=\"").append(block.getStartLineNumber())
 				.append("\" endLineNumber=\"").append(block.getEndLineNumber())
 				.append("\"/>").toString());

@@ -96,7 +96,7 @@ namespace com.obnovan.simian.Tests
 		}
 
 		[Fact]
-		public void YamlEscapesBackslashesAndQuotesInNamesAndText()
+		public void YamlAndXmlEscapeBackslashesAndQuotesInNamesAndText()
 		{
 			string text = string.Concat(Enumerable.Range(1, 7).Select(i => "say(\"a\\n" + i + "\");\n"));
 			files.Write("q\"\\d/a.java", text);
@@ -104,6 +104,8 @@ namespace com.obnovan.simian.Tests
 			Run("-formatter=yaml", "-reportDuplicateText", "{dir}/q\"\\d/a.java", "{dir}/b.java");
 			Assert.Contains("- sourceFile: \"" + files.Directory + "/q\\\"\\\\d/a.java\"", output);
 			Assert.Contains("text: \"say(\\\"a\\\\n1\\\");\\nsay(", output);
+			Run("-formatter=xml", "{dir}/q\"\\d/a.java", "{dir}/b.java");
+			Assert.Contains("<block sourceFile=\"" + files.Directory + "/q&quot;\\d/a.java\"", output);
 		}
 
 		[Fact]
