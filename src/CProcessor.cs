@@ -17,7 +17,7 @@ namespace com.obnovan.simian
         {
             ISourceWriter writer = A(handler, options, ModifierKeywords, DirectiveKeywords);
             IdentifierClassifier classifier = new IdentifierClassifier(writer, TypeNames, Keywords);
-            return new ResultAdapter(classifier);
+            return new CStyleParser(classifier);
         }
 
         static CProcessor()

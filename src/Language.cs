@@ -105,7 +105,7 @@ namespace com.obnovan.simian
                 "javascript",
                 "js"
             };
-            JAVA_SCRIPT = new Language(javaScriptName, javaScriptExtensions, new AA());
+            JAVA_SCRIPT = new Language(javaScriptName, javaScriptExtensions, new JavaScriptProcessor());
             string cSharpName = "C#";
             string[] cSharpExtensions = new string[]
             {
@@ -194,7 +194,7 @@ namespace com.obnovan.simian
             ASM390 = new Language("ASM390", new string[]
             {
                 "asm390"
-            }, new ProcessingFactory());
+            }, new Asm390Processor());
             TEXT = new Language("Text", new string[]
             {
                 "txt",

@@ -11,7 +11,7 @@ namespace com.obnovan.simian
 			ISourceWriter writer = B(handler, options);
 			if (options.hasOption(Option.IGNORE_MODIFIERS))
 			{
-				writer = new DA(modifiers, writer);
+				writer = new NameFilter(modifiers, writer);
 			}
 			return new DirectiveFilter(directives, writer);
 		}

@@ -3,7 +3,7 @@ using ns8 = com.obnovan.simian;
 
 namespace com.obnovan.simian
 {
-	internal abstract class LongHashBase : ns8.K, ns8.IHashFunction
+	internal abstract class LongHashBase : ns8.SlotStateTable, ns8.IHashFunction
 	{
 		[global::System.NonSerialized]
 		protected internal long[] keys;

@@ -3,7 +3,7 @@ using ns8 = com.obnovan.simian;
 
 namespace com.obnovan.simian
 {
-	internal sealed class LongMapCursor : ns8.B
+	internal sealed class LongMapCursor : ns8.SlotCursor
 	{
 		private ns8.LongObjectMap map;
 		
@@ -19,7 +19,7 @@ namespace com.obnovan.simian
 		
 		public global::System.Object GetValue()
 		{
-			return this.map.values[ ((ns8.B) this).az];
+			return this.map.values[ ((ns8.SlotCursor) this).az];
 		}
 		
 		public LongMapCursor(ns8.LongObjectMap map) : base(map)
@@ -29,13 +29,13 @@ namespace com.obnovan.simian
 		
 		public long GetKey()
 		{
-			return this.map.keys[ ((ns8.B) this).az];
+			return this.map.keys[ ((ns8.SlotCursor) this).az];
 		}
 		
 		public global::System.Object SetValue(global::System.Object value)
 		{
 			global::System.Object previous = this.GetValue();
-			this.map.values[ ((ns8.B) this).az] = value;
+			this.map.values[ ((ns8.SlotCursor) this).az] = value;
 			return previous;
 		}
 	}

@@ -21,7 +21,7 @@ namespace com.obnovan.simian
                     lineHandler = new IgnoreRegionFilter(lineHandler, blockMarkers);
                 }
             }
-            return new MarkupTokenReader(new MarkupTokenizer(lineHandler));
+            return new MarkupTokenReader(new LineWriter(lineHandler));
         }
 
         internal sealed class MarkupTokenReader : ParserBase

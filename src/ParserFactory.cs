@@ -9,7 +9,7 @@ namespace com.obnovan.simian
 		protected ISourceWriter B(ILineHandler handler, Options options)
 		{
 			Guard.A(options, "options");
-			ISourceWriter writer = new MarkupTokenizer(handler);
+			ISourceWriter writer = new LineWriter(handler);
 			if (options.hasOption(Option.IGNORE_CURLY_BRACES))
 			{
 				writer = new BraceDelimiter(writer);

@@ -54,7 +54,7 @@ namespace com.obnovan.simian
 		/// <summary> An iterator over the items, oldest first.</summary>
 		public java.util.Iterator A()
 		{
-			return new SetIterator(this);
+			return new RecyclePoolIterator(this);
 		}
 
 		internal static int D(RecyclePool pool)

@@ -99,10 +99,10 @@ namespace com.obnovan.simian
 				set = KEYWORDS_IGNORE_REGIONS;
 			}
 			ISourceWriter writer = this.A(obj, options, KEYWORDS, set);
-			DA terminatorWriter = new DA(BLOCK_TERMINATORS, writer);
+			NameFilter terminatorWriter = new NameFilter(BLOCK_TERMINATORS, writer);
 			KeywordClassifier classifier = new KeywordClassifier(this, terminatorWriter);
 			StringLiteralHandler literalHandler = new StringLiteralHandler(classifier);
-			return new ResultAdapter(literalHandler);
+			return new CStyleParser(literalHandler);
 		}
 
 		internal static Set GetTypeNames()

@@ -43,17 +43,17 @@ internal sealed class SourceParserFactory : ParserFactory
 		}
 	}
 
-internal sealed class ProcessingFactory : ParserFactory
+internal sealed class Asm390Processor : ParserFactory
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-        internal ProcessingFactory() { }
+        internal Asm390Processor() { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public override IParser Tokenize(ILineHandler handler, Options options)
 		{
 			ISourceWriter writer = this.B(handler, options);
 			CommentHandler commentHandler = new CommentHandler(writer);
-			return new TextParser(commentHandler);
+			return new Asm390Parser(commentHandler);
 		}
 	}
 

@@ -1,9 +1,9 @@
 namespace com.obnovan.simian
 {
 	/// <summary> The parser of C-like source: // and /* */ comments; _, # and @ in words; . and / plain characters.</summary>
-	internal sealed class ResultAdapter : ParserBase
+	internal sealed class CStyleParser : ParserBase
 	{
-		public ResultAdapter(ISourceWriter writer) : base(writer)
+		public CStyleParser(ISourceWriter writer) : base(writer)
 		{
 		}
 

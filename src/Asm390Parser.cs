@@ -3,7 +3,7 @@ using ns8 = com.obnovan.simian;
 
 namespace com.obnovan.simian
 {
-	internal sealed class TextParser : global::java.lang.Object, ns8.IParser
+	internal sealed class Asm390Parser : global::java.lang.Object, ns8.IParser
 	{
 		private ns8.ISourceWriter writer;
 		
@@ -217,7 +217,7 @@ namespace com.obnovan.simian
 			return false;
 		}
 		
-		public TextParser(ns8.ISourceWriter visitor)
+		public Asm390Parser(ns8.ISourceWriter visitor)
 		{
 			ns8.Guard.A(visitor, "visitor");
 			this.writer = visitor;

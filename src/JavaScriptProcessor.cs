@@ -1,15 +1,15 @@
 namespace com.obnovan.simian
 {
 	/// <summary> The JavaScript processor: C-like source.</summary>
-	internal sealed class AA : ParserFactory
+	internal sealed class JavaScriptProcessor : ParserFactory
 	{
-		internal AA()
+		internal JavaScriptProcessor()
 		{
 		}
 
 		public override IParser Tokenize(ILineHandler handler, Options options)
 		{
-			return new ResultAdapter(B(handler, options));
+			return new CStyleParser(B(handler, options));
 		}
 	}
 }

@@ -1,13 +1,13 @@
 namespace com.obnovan.simian
 {
 	/// <summary> A cursor over the full slots of a hash, from the last slot to the first; az is the current slot.</summary>
-	internal abstract class B : java.lang.Object
+	internal abstract class SlotCursor : java.lang.Object
 	{
 		protected internal int az;
 
-		private K map;
+		private SlotStateTable map;
 
-		protected B(K map)
+		protected SlotCursor(SlotStateTable map)
 		{
 			this.map = map;
 			az = map.I.Length;

@@ -2,7 +2,7 @@ namespace com.obnovan.simian
 {
 	/// <summary> The bookkeeping of an open-addressing hash: its size, its free slots, and when it grows.
 	/// Capacities are primes, so that probing with hash % length and 1 + hash % (length - 2) reaches every slot.</summary>
-	internal abstract class PA : java.lang.Object
+	internal abstract class HashTableBase : java.lang.Object
 	{
 		private const int DefaultCapacity = 17;
 
@@ -14,7 +14,7 @@ namespace com.obnovan.simian
 
 		private int capacity;
 
-		protected PA()
+		protected HashTableBase()
 		{
 			Resize(DefaultCapacity);
 		}

@@ -3,7 +3,7 @@ using ns8 = com.obnovan.simian;
 
 namespace com.obnovan.simian
 {
-	internal sealed class SetIterator : global::java.lang.Object, global::java.util.Iterator
+	internal sealed class RecyclePoolIterator : global::java.lang.Object, global::java.util.Iterator
 	{
 		internal ns8.RecyclePool owner;
 		private int nextIndex;
@@ -15,7 +15,7 @@ namespace com.obnovan.simian
 			return this.atStart || this.nextIndex != ns8.RecyclePool.C(this.owner);
 		}
 		
-		internal SetIterator(ns8.RecyclePool owner)
+		internal RecyclePoolIterator(ns8.RecyclePool owner)
 		{
 			this.owner = owner;
 			this.nextIndex = ns8.RecyclePool.D(this.owner);

@@ -2,7 +2,7 @@ namespace com.obnovan.simian
 {
 	/// <summary> The line writer: builds each line from its tokens, comments left out, and hands every line
 	/// that isn't empty to the line handler, with the line number that EmitInteger gave.</summary>
-	internal sealed class MarkupTokenizer : java.lang.Object, ISourceWriter
+	internal sealed class LineWriter : java.lang.Object, ISourceWriter
 	{
 		private ILineHandler handler;
 
@@ -10,7 +10,7 @@ namespace com.obnovan.simian
 
 		private int lineNumber;
 
-		public MarkupTokenizer(ILineHandler handler)
+		public LineWriter(ILineHandler handler)
 		{
 			Guard.A(handler, "handler");
 			this.handler = handler;

@@ -1,13 +1,13 @@
 namespace com.obnovan.simian
 {
 	/// <summary> Leaves its open and close characters out of the line.</summary>
-	internal class Z : TokenEmitter
+	internal class DelimiterFilter : TokenEmitter
 	{
 		private char open;
 
 		private char close;
 
-		public Z(char open, char close, ISourceWriter writer) : base(writer)
+		public DelimiterFilter(char open, char close, ISourceWriter writer) : base(writer)
 		{
 			this.open = open;
 			this.close = close;

@@ -3,11 +3,11 @@ using java.util;
 namespace com.obnovan.simian
 {
 	/// <summary> Leaves the names in its set out of the line.</summary>
-	internal sealed class DA : TokenEmitter
+	internal sealed class NameFilter : TokenEmitter
 	{
 		private Set names;
 
-		public DA(Set names, ISourceWriter writer) : base(writer)
+		public NameFilter(Set names, ISourceWriter writer) : base(writer)
 		{
 			Guard.A(names, "names");
 			this.names = names;

@@ -1,7 +1,7 @@
 namespace com.obnovan.simian
 {
 	/// <summary> An open-addressing hash with one state per slot: 0 free, 1 full, 2 removed.</summary>
-	internal abstract class K : PA
+	internal abstract class SlotStateTable : HashTableBase
 	{
 		protected internal byte[] I;
 
