@@ -13,7 +13,7 @@ namespace com.obnovan.simian
 			ns8.LongMapCursor cursor = this.blocksByHash.GetCursor();
 			while (true)
 			{
-				if (!cursor.B())
+				if (!cursor.HasNext())
 				{
 					break;
 				}
@@ -23,21 +23,21 @@ namespace com.obnovan.simian
 				if (!blocks.HasBlocks())
 				{
 					blocks.Clear();
-					cursor.C();
+					cursor.Remove();
 				}
 			}
 		}
 		
 		private ns8.DuplicateFinder MergeAdjacent()
 		{
-			if (this.blocksByHash.E())
+			if (this.blocksByHash.IsEmpty())
 				return null;
 			
 			ns8.DuplicateFinder next = new ns8.DuplicateFinder(this.GetBlockSize() + 1);
 			ns8.LongMapCursor cursor = this.blocksByHash.GetCursor();
 			while (true)
 			{
-				if (!cursor.B())
+				if (!cursor.HasNext())
 				{
 					break;
 				}
@@ -80,7 +80,7 @@ namespace com.obnovan.simian
 			ns8.LongMapCursor cursor = this.blocksByHash.GetCursor();
 			while (true)
 			{
-				if (!cursor.B())
+				if (!cursor.HasNext())
 				{
 					break;
 				}
@@ -111,7 +111,7 @@ namespace com.obnovan.simian
 			ns8.LongMapCursor cursor = this.blocksByHash.GetCursor();
 			while (true)
 			{
-				if (!cursor.B())
+				if (!cursor.HasNext())
 				{
 					break;
 				}

@@ -19,18 +19,18 @@ namespace com.obnovan.simian
 			Resize(DefaultCapacity);
 		}
 
-		public int D()
+		public int Size()
 		{
 			return size;
 		}
 
-		public bool E()
+		public bool IsEmpty()
 		{
 			return size == 0;
 		}
 
 		/// <summary> Counts an insert, and rehashes when the table is too full or has no free slot left.</summary>
-		protected internal void A(bool usedFreeSlot)
+		protected internal void CountInsert(bool usedFreeSlot)
 		{
 			if (usedFreeSlot)
 			{

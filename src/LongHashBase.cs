@@ -11,7 +11,7 @@ namespace com.obnovan.simian
 		
 		protected internal virtual int FindKeyIndex(long key)
 		{
-			byte[] states = this.I;
+			byte[] states = this.states;
 			long[] set = this.keys;
 			int length = states.Length;
 			int hash = this.hasher.ComputeHash(key) & 0x7fffffff;
@@ -61,7 +61,7 @@ namespace com.obnovan.simian
 		
 		protected internal virtual int FindInsertIndex(long key)
 		{
-			byte[] states = this.I;
+			byte[] states = this.states;
 			long[] set = this.keys;
 			int length = states.Length;
 			int hash = this.hasher.ComputeHash(key) & 0x7fffffff;

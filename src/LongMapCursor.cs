@@ -9,17 +9,12 @@ namespace com.obnovan.simian
 		
 		public void  Advance()
 		{
-			this.A();
-		}
-		
-		public bool B()
-		{
-			return this.HasNext();
+			this.MoveNext();
 		}
 		
 		public global::System.Object GetValue()
 		{
-			return this.map.values[ ((ns8.SlotCursor) this).az];
+			return this.map.values[ this.slot];
 		}
 		
 		public LongMapCursor(ns8.LongObjectMap map) : base(map)
@@ -29,13 +24,13 @@ namespace com.obnovan.simian
 		
 		public long GetKey()
 		{
-			return this.map.keys[ ((ns8.SlotCursor) this).az];
+			return this.map.keys[ this.slot];
 		}
 		
 		public global::System.Object SetValue(global::System.Object value)
 		{
 			global::System.Object previous = this.GetValue();
-			this.map.values[ ((ns8.SlotCursor) this).az] = value;
+			this.map.values[ this.slot] = value;
 			return previous;
 		}
 	}

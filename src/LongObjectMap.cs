@@ -30,13 +30,13 @@ namespace com.obnovan.simian
 				isNew = false;
 			}
 			
-			int previousState = (sbyte) ((ns8.SlotStateTable) this).I[index];
+			int previousState = (sbyte) this.states[index];
 			this.keys[index] = key;
-			((ns8.SlotStateTable) this).I[index] = 1;
+			this.states[index] = 1;
 			this.values[index] = value;
 			if (isNew)
 			{
-				((ns8.HashTableBase) this).A(previousState == 0);
+				this.CountInsert(previousState == 0);
 			}
 			
 			return previous;
@@ -52,7 +52,7 @@ namespace com.obnovan.simian
 			base.Clear();
 			long[] keys = this.keys;
 			global::System.Object[] values = this.values;
-			byte[] states = ((ns8.SlotStateTable) this).I;
+			byte[] states = this.states;
 			int index = keys.Length;
 			while (true)
 			{
@@ -85,10 +85,10 @@ namespace com.obnovan.simian
 			int oldLength = this.keys.Length;
 			long[] oldKeys = this.keys;
 			global::System.Object[] oldValues = this.values;
-			byte[] oldStates = ((ns8.SlotStateTable) this).I;
+			byte[] oldStates = this.states;
 			this.keys = new long[capacity];
 			this.values = new global::System.Object[capacity];
-			((ns8.SlotStateTable) this).I = new byte[capacity];
+			this.states = new byte[capacity];
 			int index = oldLength;
 			while (true)
 			{
@@ -103,7 +103,7 @@ namespace com.obnovan.simian
 					int slot = this.FindInsertIndex(key);
 					this.keys[slot] = key;
 					this.values[slot] = oldValues[index];
-					((ns8.SlotStateTable) this).I[slot] = 1;
+					this.states[slot] = 1;
 				}
 			}
 		}
@@ -123,9 +123,9 @@ namespace com.obnovan.simian
 		
 		public global::System.Object[] GetValues()
 		{
-			global::System.Object[] result = new global::System.Object[((ns8.SlotStateTable) this).D()];
+			global::System.Object[] result = new global::System.Object[this.Size()];
 			global::System.Object[] values = this.values;
-			byte[] states = ((ns8.SlotStateTable) this).I;
+			byte[] states = this.states;
 			int index = values.Length;
 			int count = 0;
 			while (true)
@@ -146,9 +146,9 @@ namespace com.obnovan.simian
 		
 		public long[] GetKeys()
 		{
-			long[] result = new long[((ns8.SlotStateTable) this).D()];
+			long[] result = new long[this.Size()];
 			long[] keys = this.keys;
-			byte[] states = ((ns8.SlotStateTable) this).I;
+			byte[] states = this.states;
 			int index = keys.Length;
 			int count = 0;
 			while (true)
@@ -169,7 +169,7 @@ namespace com.obnovan.simian
 		
 		public bool ContainsValue(global::System.Object value)
 		{
-			byte[] states = ((ns8.SlotStateTable) this).I;
+			byte[] states = this.states;
 			global::System.Object[] values = this.values;
 			int index;
 			if (null == value)

@@ -1,45 +1,45 @@
 namespace com.obnovan.simian
 {
-	/// <summary> A cursor over the full slots of a hash, from the last slot to the first; az is the current slot.</summary>
+	/// <summary> A cursor over the full slots of a hash, from the last slot to the first; slot is the current one.</summary>
 	internal abstract class SlotCursor : java.lang.Object
 	{
-		protected internal int az;
+		protected internal int slot;
 
 		private SlotStateTable map;
 
 		protected SlotCursor(SlotStateTable map)
 		{
 			this.map = map;
-			az = map.I.Length;
+			slot = map.states.Length;
 		}
 
 		/// <summary> Moves to the next full slot.</summary>
-		public void A()
+		public void MoveNext()
 		{
 			int next = NextIndex();
 			if (next < 0)
 			{
 				throw new java.util.NoSuchElementException();
 			}
-			az = next;
+			slot = next;
 		}
 
 		/// <summary> Whether a full slot is left.</summary>
-		protected bool HasNext()
+		public bool HasNext()
 		{
 			return NextIndex() >= 0;
 		}
 
 		/// <summary> Removes the entry of the current slot.</summary>
-		public void C()
+		public void Remove()
 		{
-			map.RemoveAt(az);
+			map.RemoveAt(slot);
 		}
 
 		private int NextIndex()
 		{
-			int index = az;
-			while (--index >= 0 && map.I[index] != 1)
+			int index = slot;
+			while (--index >= 0 && map.states[index] != 1)
 			{
 			}
 			return index;
