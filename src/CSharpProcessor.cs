@@ -35,7 +35,7 @@ namespace com.obnovan.simian
                 lineHandler = new IgnoreRegionFilter(lineHandler, RegionMarkers);
                 ignoredWords = Directives;
             }
-            return new CStyleParser(A(lineHandler, options, ModifierKeywords, ignoredWords));
+            return new CStyleParser(CreateWriter(lineHandler, options, ModifierKeywords, ignoredWords));
         }
 
         static CSharpProcessor()

@@ -18,7 +18,7 @@ namespace com.obnovan.simian
 			tokenizer.SetSlashStarComments(true);
 			tokenizer.ClearCharType(46);
 			tokenizer.ClearCharType(47);
-			return this.A(tokenizer);
+			return this.WriteTokens(tokenizer);
 		}
 	}
 }

@@ -84,10 +84,10 @@ namespace com.obnovan.simian
                 this.duplicateBlockCount++;
                 this.duplicateLineCount += this.setLineCount;
             }
-            if (!sourceFile.B())
+            if (!sourceFile.HasDuplicate())
             {
                 this.duplicateFileCount++;
-                sourceFile.D();
+                sourceFile.MarkDuplicate();
             }
             base.block(block_0);
         }

@@ -8,7 +8,7 @@ namespace com.obnovan.simian
 
         public override IParser Tokenize(ILineHandler handler, Options options)
         {
-            ISourceWriter writer = B(handler, options);
+            ISourceWriter writer = CreateWriter(handler, options);
             return new CobolParser(writer);
         }
     }

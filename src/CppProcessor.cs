@@ -13,7 +13,7 @@ namespace com.obnovan.simian
 
         public override IParser Tokenize(ILineHandler handler, Options options)
         {
-            return new CStyleParser(A(handler, options, ModifierKeywords, DirectiveKeywords));
+            return new CStyleParser(CreateWriter(handler, options, ModifierKeywords, DirectiveKeywords));
         }
 
         static CppProcessor()

@@ -15,7 +15,7 @@ namespace com.obnovan.simian
 
         public override IParser Tokenize(ILineHandler handler, Options options)
         {
-            ISourceWriter writer = A(handler, options, DeclarationKeywords, DirectiveKeywords);
+            ISourceWriter writer = CreateWriter(handler, options, DeclarationKeywords, DirectiveKeywords);
             IdentifierClassifier classifier = new IdentifierClassifier(writer, TypeNames, Keywords);
             return new CStyleParser(classifier);
         }

@@ -9,7 +9,7 @@ namespace com.obnovan.simian
 
 		public override IParser Tokenize(ILineHandler handler, Options options)
 		{
-			return new CStyleParser(B(handler, options));
+			return new CStyleParser(CreateWriter(handler, options));
 		}
 	}
 }

@@ -4,11 +4,11 @@ namespace com.obnovan.simian
 {
 	internal abstract class LanguageProcessorBase : ParserFactory
 	{
-		/// <summary> The line writer of B, which leaves out the modifiers when IGNORE_MODIFIERS is set,
+		/// <summary> The line writer of CreateWriter(handler, options), which leaves out the modifiers when IGNORE_MODIFIERS is set,
 		/// and every line whose first name is a directive.</summary>
-		protected ISourceWriter A(ILineHandler handler, Options options, Set modifiers, Set directives)
+		protected ISourceWriter CreateWriter(ILineHandler handler, Options options, Set modifiers, Set directives)
 		{
-			ISourceWriter writer = B(handler, options);
+			ISourceWriter writer = CreateWriter(handler, options);
 			if (options.hasOption(Option.IGNORE_MODIFIERS))
 			{
 				writer = new NameFilter(modifiers, writer);

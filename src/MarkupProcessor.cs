@@ -46,7 +46,7 @@ namespace com.obnovan.simian
                 tokenizer.MarkWhitespaceRange(58, 59);
                 tokenizer.MarkWhitespaceRange(63, 63);
                 tokenizer.MarkWhitespaceRange(44, 44);
-                return A(tokenizer);
+                return WriteTokens(tokenizer);
             }
         }
     }

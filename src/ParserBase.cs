@@ -14,7 +14,7 @@ namespace com.obnovan.simian
 		public abstract int parse(java.io.Reader reader);
 
 		/// <summary> Writes every token, and returns the number of raw lines.</summary>
-		protected int A(Tokenizer tokenizer)
+		protected int WriteTokens(Tokenizer tokenizer)
 		{
 			tokenizer.SetEolSignificant(true);
 			int lineNumber = 1;

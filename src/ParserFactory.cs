@@ -6,7 +6,7 @@ namespace com.obnovan.simian
 		public abstract IParser Tokenize(ILineHandler handler, Options options);
 
 		/// <summary> The writer that turns tokens into lines for the handler.</summary>
-		protected ISourceWriter B(ILineHandler handler, Options options)
+		protected ISourceWriter CreateWriter(ILineHandler handler, Options options)
 		{
 			Guard.A(options, "options");
 			ISourceWriter writer = new LineWriter(handler);

@@ -16,68 +16,68 @@ namespace com.obnovan.simian
 			items = new object[capacity];
 		}
 
-		public void A(object item)
+		public void Add(object item)
 		{
 			Guard.A(size < items.Length, "pool is full");
 			items[end] = item;
-			end = A(this, end);
+			end = NextIndex(this, end);
 			size++;
 		}
 
 		/// <summary> Takes out the oldest item.</summary>
-		public object C()
+		public object RemoveOldest()
 		{
 			Guard.A(size > 0, "pool is empty");
 			object item = items[first];
 			items[first] = null;
-			first = A(this, first);
+			first = NextIndex(this, first);
 			size--;
 			return item;
 		}
 
-		public int E()
+		public int Size()
 		{
 			return size;
 		}
 
-		public int D()
+		public int Capacity()
 		{
 			return items.Length;
 		}
 
-		public void B()
+		public void Clear()
 		{
 			System.Array.Clear(items, 0, items.Length);
 			first = end = size = 0;
 		}
 
 		/// <summary> An iterator over the items, oldest first.</summary>
-		public java.util.Iterator A()
+		public java.util.Iterator Iterator()
 		{
 			return new RecyclePoolIterator(this);
 		}
 
-		internal static int D(RecyclePool pool)
+		internal static int GetFirst(RecyclePool pool)
 		{
 			return pool.first;
 		}
 
-		internal static int C(RecyclePool pool)
+		internal static int GetEnd(RecyclePool pool)
 		{
 			return pool.end;
 		}
 
-		internal static bool B(RecyclePool pool)
+		internal static bool IsFull(RecyclePool pool)
 		{
 			return pool.size == pool.items.Length;
 		}
 
-		internal static int A(RecyclePool pool, int index)
+		internal static int NextIndex(RecyclePool pool, int index)
 		{
 			return (index + 1) % pool.items.Length;
 		}
 
-		internal static object[] A(RecyclePool pool)
+		internal static object[] GetItems(RecyclePool pool)
 		{
 			return pool.items;
 		}

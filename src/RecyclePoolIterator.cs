@@ -12,15 +12,15 @@ namespace com.obnovan.simian
 		
 		public bool hasNext()
 		{
-			return this.atStart || this.nextIndex != ns8.RecyclePool.C(this.owner);
+			return this.atStart || this.nextIndex != ns8.RecyclePool.GetEnd(this.owner);
 		}
 		
 		internal RecyclePoolIterator(ns8.RecyclePool owner)
 		{
 			this.owner = owner;
-			this.nextIndex = ns8.RecyclePool.D(this.owner);
+			this.nextIndex = ns8.RecyclePool.GetFirst(this.owner);
 			this.currentIndex = -1;
-			this.atStart = ns8.RecyclePool.B(this.owner);
+			this.atStart = ns8.RecyclePool.IsFull(this.owner);
 		}
 		
 		public global::System.Object next()
@@ -32,8 +32,8 @@ namespace com.obnovan.simian
 			
 			this.atStart = false;
 			this.currentIndex = this.nextIndex;
-			this.nextIndex = ns8.RecyclePool.A(this.owner, this.nextIndex);
-			return ns8.RecyclePool.A(this.owner)[this.currentIndex];
+			this.nextIndex = ns8.RecyclePool.NextIndex(this.owner, this.nextIndex);
+			return ns8.RecyclePool.GetItems(this.owner)[this.currentIndex];
 		}
 		
 		public void  remove()

@@ -35,31 +35,31 @@ namespace com.obnovan.simian
 		}
 
 		/// <summary> The extension of the file's name, or an empty string.</summary>
-		internal string A()
+		internal string GetExtension()
 		{
 			int dot = filename.LastIndexOf('.');
 			return dot < 0 ? "" : filename.Substring(dot + 1);
 		}
 
 		/// <summary> Records the line counts of the loaded file.</summary>
-		internal void A(int rawLines, int significantLines)
+		internal void SetLineCounts(int rawLines, int significantLines)
 		{
 			rawLineCount = rawLines;
 			significantLineCount = significantLines;
 			loaded = true;
 		}
 
-		internal bool C()
+		internal bool IsLoaded()
 		{
 			return loaded;
 		}
 
-		internal void D()
+		internal void MarkDuplicate()
 		{
 			duplicate = true;
 		}
 
-		internal bool B()
+		internal bool HasDuplicate()
 		{
 			return duplicate;
 		}

@@ -25,19 +25,19 @@ namespace com.obnovan.simian
 		public void load(string str, global::java.io.Reader r)
 		{
 			currentFile = checker.CreateSourceFile(str);
-			if (currentFile.C())
+			if (currentFile.IsLoaded())
 			{
 				return;
 			}
 			sequence = 0;
 			try
 			{
-				currentFile.A(GetParser(GetLanguage()).parse(r), sequence);
+				currentFile.SetLineCounts(GetParser(GetLanguage()).parse(r), sequence);
 				checker.getListener().fileProcessed(currentFile);
 			}
 			finally
 			{
-				recyclePool.B();
+				recyclePool.Clear();
 				currentFile = null;
 				currentBlock = null;
 			}
@@ -56,7 +56,7 @@ namespace com.obnovan.simian
 		{
 			com.obnovan.simian.Language k =
 				(global::com.obnovan.simian.Language) checker.getOptions().getOption(global::com.obnovan.simian.Option.LANGUAGE);
-			return (k == null) ? LanguageFor(currentFile.A()) : k;
+			return (k == null) ? LanguageFor(currentFile.GetExtension()) : k;
 		}
 
 		private global::com.obnovan.simian.IParser GetParser(global::com.obnovan.simian.Language a)
@@ -138,15 +138,15 @@ namespace com.obnovan.simian
 			public void Handle(int num, HashingStringBuilder line)
 			{
 				global::com.obnovan.simian.StreamLoader.NextSequence(owner);
-				global::java.util.Iterator iterator = global::com.obnovan.simian.StreamLoader.GetRecyclePool(owner).A();
+				global::java.util.Iterator iterator = global::com.obnovan.simian.StreamLoader.GetRecyclePool(owner).Iterator();
 				while (iterator.hasNext())
 				{
 					((BlockBuilder) iterator.next()).Extend(num, line);
 				}
 				BlockBuilder builder;
-				if (global::com.obnovan.simian.StreamLoader.GetRecyclePool(owner).E() == global::com.obnovan.simian.StreamLoader.GetRecyclePool(owner).D())
+				if (global::com.obnovan.simian.StreamLoader.GetRecyclePool(owner).Size() == global::com.obnovan.simian.StreamLoader.GetRecyclePool(owner).Capacity())
 				{
-					builder = (BlockBuilder) global::com.obnovan.simian.StreamLoader.GetRecyclePool(owner).C();
+					builder = (BlockBuilder) global::com.obnovan.simian.StreamLoader.GetRecyclePool(owner).RemoveOldest();
 					builder.Commit();
 				}
 				else
@@ -154,7 +154,7 @@ namespace com.obnovan.simian
 					builder = new BlockBuilder(owner, null);
 				}
 				builder.Begin(num, line);
-				global::com.obnovan.simian.StreamLoader.GetRecyclePool(owner).A(builder);
+				global::com.obnovan.simian.StreamLoader.GetRecyclePool(owner).Add(builder);
 			}
 		}
 

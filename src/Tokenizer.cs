@@ -510,7 +510,7 @@ namespace com.obnovan.simian
 			this.slashSlashComments = flag;
 		}
 
-		public void SetDashIsWordChar(bool flag)
+		public void SetDashDashComments(bool flag)
 		{
 			this.dashDashComments = flag;
 		}

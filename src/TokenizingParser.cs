@@ -20,7 +20,7 @@ namespace com.obnovan.simian
 			tokenizer.MarkWhitespaceRange(59, 59);
 			tokenizer.ClearCharType(46);
 			tokenizer.ClearCharType(47);
-			return this.A(tokenizer);
+			return this.WriteTokens(tokenizer);
 		}
 	}
 }

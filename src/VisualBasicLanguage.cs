@@ -98,7 +98,7 @@ namespace com.obnovan.simian
 				obj = new IgnoreRegionFilter(enumerator, BLOCK_MARKERS);
 				set = KEYWORDS_IGNORE_REGIONS;
 			}
-			ISourceWriter writer = this.A(obj, options, KEYWORDS, set);
+			ISourceWriter writer = this.CreateWriter(obj, options, KEYWORDS, set);
 			NameFilter terminatorWriter = new NameFilter(BLOCK_TERMINATORS, writer);
 			KeywordClassifier classifier = new KeywordClassifier(this, terminatorWriter);
 			StringLiteralHandler literalHandler = new StringLiteralHandler(classifier);

@@ -12,7 +12,7 @@ internal sealed class SourceParserFactory : ParserFactory
         internal SourceParserFactory() { }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-        public override IParser Tokenize(ILineHandler handler, Options options) { return new SourceParser(this.B(handler, options)); }
+        public override IParser Tokenize(ILineHandler handler, Options options) { return new SourceParser(this.CreateWriter(handler, options)); }
 
 		internal sealed class SourceParser : ParserBase
 		{
@@ -33,12 +33,12 @@ internal sealed class SourceParserFactory : ParserFactory
 				tokenizer.MarkWordChars(35, 35);
 				tokenizer.SetSlashSlashComments(true);
 				tokenizer.SetSlashStarComments(true);
-				tokenizer.SetDashIsWordChar(true);
+				tokenizer.SetDashDashComments(true);
 				tokenizer.MarkWhitespaceRange(59, 59);
 				tokenizer.ClearCharType(46);
 				tokenizer.ClearCharType(47);
 				tokenizer.SetLowerCaseWords(true);
-				return this.A(tokenizer);
+				return this.WriteTokens(tokenizer);
 			}
 		}
 	}
@@ -51,7 +51,7 @@ internal sealed class Asm390Processor : ParserFactory
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public override IParser Tokenize(ILineHandler handler, Options options)
 		{
-			ISourceWriter writer = this.B(handler, options);
+			ISourceWriter writer = this.CreateWriter(handler, options);
 			CommentHandler commentHandler = new CommentHandler(writer);
 			return new Asm390Parser(commentHandler);
 		}
