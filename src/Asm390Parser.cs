@@ -219,7 +219,7 @@ namespace com.obnovan.simian
 		
 		public Asm390Parser(ns8.ISourceWriter visitor)
 		{
-			ns8.Guard.A(visitor, "visitor");
+			ns8.Guard.NotNull(visitor, "visitor");
 			this.writer = visitor;
 		}
 		

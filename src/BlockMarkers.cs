@@ -9,8 +9,8 @@ namespace com.obnovan.simian
 
 		public BlockMarkers(string start, string end)
 		{
-			Guard.A(start, "start");
-			Guard.A(end, "end");
+			Guard.NotNull(start, "start");
+			Guard.NotNull(end, "end");
 			this.start = start;
 			this.end = end;
 		}

@@ -9,7 +9,7 @@ namespace com.obnovan.simian
 
         public BlockNestingTracker(BlockMarkers markers)
         {
-            Guard.A(markers, "markers");
+            Guard.NotNull(markers, "markers");
             this.markers = markers;
         }
 

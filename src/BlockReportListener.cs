@@ -14,7 +14,7 @@ namespace com.obnovan.simian
 
         public override void block(Block block)
         {
-            Guard.A(block, "block");
+            Guard.NotNull(block, "block");
             WriteLine(new StringBuilder().append(" Between lines ").append(block.getStartLineNumber()).append(" and ").append(block.getEndLineNumber()).append(" in ").append(block.getSourceFile().getFilename()).toString());
         }
     }

@@ -17,7 +17,7 @@ namespace com.obnovan.simian
 
         public override IParser Tokenize(ILineHandler handler, Options options)
         {
-            Guard.A(options, "options");
+            Guard.NotNull(options, "options");
             ILineHandler lineHandler = handler;
             Set ignoredWords = DirectivesAndRegions;
             if (options.hasOption(Option.IGNORE_BLOCKS))

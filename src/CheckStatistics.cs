@@ -61,7 +61,7 @@ namespace com.obnovan.simian
 
         public override void fileProcessed(SourceFile sourceFile)
         {
-            Guard.A(sourceFile, "sourceFile");
+            Guard.NotNull(sourceFile, "sourceFile");
             this.totalFileCount++;
             this.totalRawLineCount += sourceFile.getRawLineCount();
             this.totalSignificantLineCount += sourceFile.getSignificantLineCount();
@@ -76,7 +76,7 @@ namespace com.obnovan.simian
 
         public override void block(Block block_0)
         {
-            Guard.A(block_0, "block");
+            Guard.NotNull(block_0, "block");
             SourceFile sourceFile = block_0.getSourceFile();
             sbyte overlap = !block_0.isSubsumed() ? (sbyte)0 : (sbyte)1;
             if (overlap == (sbyte)0)

@@ -19,7 +19,7 @@ namespace com.obnovan.simian
 
 		public Checker(AuditListener al, Options o)
 		{
-			Guard.A(o, "options");
+			Guard.NotNull(o, "options");
 			AuditListener listener = al;
 			if (o.hasOption(Option.REPORT_DUPLICATE_TEXT))
 			{

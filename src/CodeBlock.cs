@@ -73,13 +73,13 @@ namespace com.obnovan.simian
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal virtual void RejectChild(Block child)
 		{
-			Guard.A("No children");
+			Guard.Fail("No children");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public CodeBlock(SourceFile sourceFile, int startLineNumber, int endLineNumber, long hash, CodeBlock next)
 		{
-			Guard.A(sourceFile, "sourceFile");
+			Guard.NotNull(sourceFile, "sourceFile");
 			this.sourceFile = sourceFile;
 			this.startLineNumber = startLineNumber;
 			this.endLineNumber = endLineNumber;
@@ -147,7 +147,7 @@ namespace com.obnovan.simian
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal void AddParent(CodeBlock parent)
 		{
-			Guard.A(parent != null, "block can't be null");
+			Guard.IsTrue(parent != null, "block can't be null");
 			if (this.firstParent == null)
 			{
 				this.firstParent = parent;
@@ -155,7 +155,7 @@ namespace com.obnovan.simian
 			}
 			if (this.secondParent != null)
 			{
-				Guard.A("Already two parents");
+				Guard.Fail("Already two parents");
 				return;
 			}
 			this.secondParent = parent;
@@ -164,7 +164,7 @@ namespace com.obnovan.simian
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal void RemoveParent(Block parent)
 		{
-			Guard.A(parent, "block");
+			Guard.NotNull(parent, "block");
 			if (this.firstParent == parent)
 			{
 				this.firstParent = null;
@@ -172,7 +172,7 @@ namespace com.obnovan.simian
 			}
 			if (this.secondParent != parent)
 			{
-				Guard.A("Not a parent");
+				Guard.Fail("Not a parent");
 				return;
 			}
 			this.secondParent = null;

@@ -9,7 +9,7 @@ namespace com.obnovan.simian
 
 		public CompositeAuditListener(Collection c)
 		{
-			Guard.A(c, "components");
+			Guard.NotNull(c, "components");
 			listeners = new ArrayList(c);
 		}
 
@@ -20,7 +20,7 @@ namespace com.obnovan.simian
 
 		public void add(com.obnovan.simian.AuditListener listener)
 		{
-			Guard.A(listener, "listener");
+			Guard.NotNull(listener, "listener");
 			listeners.add(listener);
 		}
 

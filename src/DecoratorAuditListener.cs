@@ -11,7 +11,7 @@ namespace com.obnovan.simian
 
         public DecoratorAuditListener(AuditListener listener)
         {
-            Guard.A(listener, "listener");
+            Guard.NotNull(listener, "listener");
             this.listener = listener;
         }
 

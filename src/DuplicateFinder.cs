@@ -135,7 +135,7 @@ namespace com.obnovan.simian
 		
 		public void AddBlock(ns8.CodeBlock block)
 		{
-			ns8.Guard.A(block, "block");
+			ns8.Guard.NotNull(block, "block");
 			long hash = block.GetHash();
 			ns8.BlockList blocks = (ns8.BlockList) this.blocksByHash.Get(hash);
 			if ((object) blocks == null)
@@ -149,7 +149,7 @@ namespace com.obnovan.simian
 		
 		public void Report(ns8.AuditListener listener)
 		{
-			ns8.Guard.A(listener, "listener");
+			ns8.Guard.NotNull(listener, "listener");
 			this.RemoveEmptyEntries();
 			ns8.DuplicateFinder current = this;
 			do 

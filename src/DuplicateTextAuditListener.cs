@@ -52,7 +52,7 @@ namespace com.obnovan.simian
             }
             catch (IOException ex)
             {
-                Guard.A(ex);
+                Guard.Rethrow(ex);
             }
             finally
             {

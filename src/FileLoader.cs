@@ -8,7 +8,7 @@ namespace com.obnovan.simian
 
 		public void load(File f)
 		{
-			Guard.A(f, "file");
+			Guard.NotNull(f, "file");
 			global::java.io.BufferedReader bufferedReader = new BufferedReader(new FileReader(f));
 			try
 			{
@@ -22,19 +22,19 @@ namespace com.obnovan.simian
 
 		public void load(string str)
 		{
-			Guard.A(str, "filename");
+			Guard.NotNull(str, "filename");
 			load(new File(str));
 		}
 
 		public FileLoader(global::com.obnovan.simian.StreamLoader sl)
 		{
-			Guard.A(sl, "streamLoader");
+			Guard.NotNull(sl, "streamLoader");
 			streamLoader = sl;
 		}
 
 		public void load(global::java.io.File[] farr)
 		{
-			Guard.A(farr, "files");
+			Guard.NotNull(farr, "files");
 			for (int i = 0; i < farr.Length; i++)
 			{
 				load(farr[i]);
@@ -43,7 +43,7 @@ namespace com.obnovan.simian
 
 		public void load(string[] strarr)
 		{
-			Guard.A(strarr, "filenames");
+			Guard.NotNull(strarr, "filenames");
 			for (int i = 0; i < strarr.Length; i++)
 			{
 				load(strarr[i]);

@@ -8,7 +8,7 @@ namespace com.obnovan.simian
 
         public FilteringDecorator(ILineHandler decorated)
 		{
-			Guard.A(decorated, "decorated");
+			Guard.NotNull(decorated, "decorated");
 			enumerator = decorated;
 		}
 

@@ -11,7 +11,7 @@ namespace com.obnovan.simian
 
         public GlobFileFilter(GlobPattern glob)
 		{
-			Guard.A(glob, "glob");
+			Guard.NotNull(glob, "glob");
 			this.glb = glob;
 		}
 

@@ -15,14 +15,14 @@ namespace com.obnovan.simian
 		public bool Matches(string path, bool isDir)
 		{
 			sbyte dirInd = !isDir?(sbyte) 0:(sbyte) 1;
-			Guard.A(path, "path");
+			Guard.NotNull(path, "path");
 			Pattern pattern = this.regex;
 			return (pattern.matcher(CharSequence.Cast(path)).matches() || dirInd != (sbyte) 0 && this.recursive?1:0) != 0;
 		}
 
         public GlobPattern(string globPattern)
 		{
-			Guard.A(globPattern, "glob");
+			Guard.NotNull(globPattern, "glob");
 			int recursiveIdx = 0;
 			StringBuilder buf = new StringBuilder();
 			bool tillSlash = true;

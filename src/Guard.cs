@@ -8,10 +8,10 @@ namespace com.obnovan.simian
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private Guard()
 		{
-			A("Constructor should not be called");
+			Fail("Constructor should not be called");
 		}
 
-		public static void A(object value, string name)
+		public static void NotNull(object value, string name)
 		{
 			if (value == null)
 			{
@@ -19,7 +19,7 @@ namespace com.obnovan.simian
 			}
 		}
 
-		public static void A(bool condition, string message)
+		public static void IsTrue(bool condition, string message)
 		{
 			if (!condition)
 			{
@@ -27,12 +27,12 @@ namespace com.obnovan.simian
 			}
 		}
 
-		public static void A(string message)
+		public static void Fail(string message)
 		{
 			throw new System.InvalidOperationException(message);
 		}
 
-		public static void A(java.io.IOException exception)
+		public static void Rethrow(java.io.IOException exception)
 		{
 			throw new System.InvalidOperationException(exception.Message, exception);
 		}

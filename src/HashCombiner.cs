@@ -11,7 +11,7 @@ namespace com.obnovan.simian
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private HashCombiner()
 		{
-			Guard.A("Constructor should not be called");
+			Guard.Fail("Constructor should not be called");
 		}
 
 		public static long Combine(long hash, long value)

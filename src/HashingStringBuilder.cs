@@ -34,7 +34,7 @@ namespace com.obnovan.simian
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public HashingStringBuilder AppendString(string s)
 		{
-			Guard.A(s, "s");
+			Guard.NotNull(s, "s");
 			this.builder.append(s);
 			this.hash = HashCombiner.Combine(this.hash, java.lang.String.instancehelper_hashCode(s));
 			return this;
@@ -92,7 +92,7 @@ namespace com.obnovan.simian
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool StartsWith(string s)
 		{
-			Guard.A(s, "s");
+			Guard.NotNull(s, "s");
 			return java.lang.String.instancehelper_length(s) <= this.builder.length() && this.MatchesFrom(s, 0);
 		}
 

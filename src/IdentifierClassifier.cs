@@ -39,8 +39,8 @@ namespace com.obnovan.simian
 		public IdentifierClassifier(ISourceWriter writer, Set types, Set keywords)
 		  : base(writer)
 		{
-		  Guard.A(types, "types");
-		  Guard.A(keywords, "keywords");
+		  Guard.NotNull(types, "types");
+		  Guard.NotNull(keywords, "keywords");
 		  this.types = types;
 		  this.keywords = keywords;
 		}
@@ -59,7 +59,7 @@ namespace com.obnovan.simian
 
 		public override void EmitName(string text, int l)
 		{
-			Guard.A(text, "name");
+			Guard.NotNull(text, "name");
 			FlushPendingName();
 			if (types.contains(text))
 			{

@@ -10,8 +10,8 @@ namespace com.obnovan.simian
 
 		public IncludeExcludeFilter(FileFilter includes, FileFilter excludes)
 		{
-			Guard.A(includes, "includes");
-			Guard.A(excludes, "excludes");
+			Guard.NotNull(includes, "includes");
+			Guard.NotNull(excludes, "excludes");
 			this.includes = includes;
 			this.excludes = excludes;
 		}

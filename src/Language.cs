@@ -28,22 +28,22 @@ namespace com.obnovan.simian
 
         public int compareTo(Language l)
         {
-            Guard.A(l, "other");
+            Guard.NotNull(l, "other");
             return java.lang.String.instancehelper_compareTo(name, l.name);
         }
 
         private Language(string name, string[] extensions, IParserFactory parserFactory)
         {
-            Guard.A(name, "name");
-            Guard.A(extensions, "extensions");
-            Guard.A(parserFactory, "parserFactory");
+            Guard.NotNull(name, "name");
+            Guard.NotNull(extensions, "extensions");
+            Guard.NotNull(parserFactory, "parserFactory");
             this.name = name;
             this.parserFactory = parserFactory;
             for (int index = 0; index < extensions.Length; index++)
             {
                 string extension = extensions[index];
-                Guard.A(extension, "extension");
-                Guard.A(languagesByExtension.put(extension, this) == null, new StringBuilder().append("Duplicate extension: ").append(extension).toString());
+                Guard.NotNull(extension, "extension");
+                Guard.IsTrue(languagesByExtension.put(extension, this) == null, new StringBuilder().append("Duplicate extension: ").append(extension).toString());
             }
         }
 
@@ -60,7 +60,7 @@ namespace com.obnovan.simian
         public static Language valueOf(string str)
         {
             Language language = (Language)languagesByExtension.get(str);
-            Guard.A(language != null, "invalid extension");
+            Guard.IsTrue(language != null, "invalid extension");
             return language;
         }
 

@@ -26,7 +26,7 @@ namespace com.obnovan.simian
 
 			public DirectiveFilter(Set directives, ISourceWriter writer) : base(writer)
 			{
-				Guard.A(directives, "directives");
+				Guard.NotNull(directives, "directives");
 				this.directives = directives;
 			}
 

@@ -12,7 +12,7 @@ namespace com.obnovan.simian
 
 		public LineWriter(ILineHandler handler)
 		{
-			Guard.A(handler, "handler");
+			Guard.NotNull(handler, "handler");
 			this.handler = handler;
 		}
 

@@ -9,8 +9,8 @@ namespace com.obnovan.simian
 		
 		public static ns8.CodeBlock Merge(ns8.CodeBlock previous, ns8.CodeBlock top, ns8.CodeBlock bottom)
 		{
-			ns8.Guard.A(top, "top");
-			ns8.Guard.A(bottom, "bottom");
+			ns8.Guard.NotNull(top, "top");
+			ns8.Guard.NotNull(bottom, "bottom");
 			ns8.MergedBlock merged = new ns8.MergedBlock(((ns8.Block) top).getSourceFile(), ((ns8.Block) top).getStartLineNumber(), ((ns8.Block) bottom).getEndLineNumber(), ns8.HashCombiner.Combine(top.GetHash(), bottom.GetHash()), previous, top, bottom);
 			top.AddParent(merged);
 			bottom.AddParent(merged);
@@ -41,7 +41,7 @@ namespace com.obnovan.simian
 		
 		protected internal override void  RejectChild(ns8.Block block)
 		{
-			ns8.Guard.A(block, "block");
+			ns8.Guard.NotNull(block, "block");
 			if ((object) this.top == (object) block)
 			{
 				this.top = null;
@@ -52,7 +52,7 @@ namespace com.obnovan.simian
 			}
 			else
 			{
-				ns8.Guard.A("Not a child");
+				ns8.Guard.Fail("Not a child");
 			}
 		}
 	}

@@ -9,7 +9,7 @@ namespace com.obnovan.simian
 
 		public NameFilter(Set names, ISourceWriter writer) : base(writer)
 		{
-			Guard.A(names, "names");
+			Guard.NotNull(names, "names");
 			this.names = names;
 		}
 

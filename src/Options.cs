@@ -16,13 +16,13 @@ namespace com.obnovan.simian
 
 		public void setOption(Option option, object value)
 		{
-			Guard.A(option, "option");
+			Guard.NotNull(option, "option");
 			options.put(option.toString(), value);
 		}
 
 		public object getOption(Option option)
 		{
-			Guard.A(option, "option");
+			Guard.NotNull(option, "option");
 			return options.get(option.toString());
 		}
 

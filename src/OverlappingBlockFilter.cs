@@ -23,7 +23,7 @@ namespace com.obnovan.simian
 
         public override void block(Block block_0)
 		{
-			Guard.A(block_0, "block");
+			Guard.NotNull(block_0, "block");
 			for (Iterator it = pendingBlocks.iterator(); it.hasNext(); )
 			{
 				Block anotherBlock = (Block) it.next();

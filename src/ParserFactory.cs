@@ -8,7 +8,7 @@ namespace com.obnovan.simian
 		/// <summary> The writer that turns tokens into lines for the handler.</summary>
 		protected ISourceWriter CreateWriter(ILineHandler handler, Options options)
 		{
-			Guard.A(options, "options");
+			Guard.NotNull(options, "options");
 			ISourceWriter writer = new LineWriter(handler);
 			if (options.hasOption(Option.IGNORE_CURLY_BRACES))
 			{

@@ -11,7 +11,7 @@ namespace com.obnovan.simian
 
         public override bool accept(File file)
         {
-            Guard.A(file, "file");
+            Guard.NotNull(file, "file");
             return base.MatchesPath(file.getPath(), false);
         }
     }

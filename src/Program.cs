@@ -85,24 +85,24 @@ namespace com.obnovan.simian
 		private static void SetOption(Options options, string name, string value)
 		{
 			Option option = Option.valueOf(name);
-			Guard.A(option != null, "Unknown option: -" + name);
+			Guard.IsTrue(option != null, "Unknown option: -" + name);
 			int number;
 			bool isNumber = int.TryParse(value, out number);
 			object setting;
 			if (option == Option.THRESHOLD)
 			{
-				Guard.A(isNumber && number >= 2, "The threshold must be an integer of at least 2: " + value);
+				Guard.IsTrue(isNumber && number >= 2, "The threshold must be an integer of at least 2: " + value);
 				setting = java.lang.Integer.valueOf(number);
 			}
 			else if (option == Option.LANGUAGE || option == Option.DEFAULT_LANGUAGE)
 			{
-				Guard.A(Language.isValidLanguage(value), "Unknown language: " + value);
+				Guard.IsTrue(Language.isValidLanguage(value), "Unknown language: " + value);
 				setting = Language.valueOf(value);
 			}
 			else if (option == Option.IGNORE_BLOCKS)
 			{
 				int colon = value.IndexOf(':');
-				Guard.A(colon > 0 && colon < value.Length - 1, "-ignoreBlocks takes START:END: " + value);
+				Guard.IsTrue(colon > 0 && colon < value.Length - 1, "-ignoreBlocks takes START:END: " + value);
 				Set blocks = (Set) options.getOption(option) ?? new HashSet();
 				blocks.add(new BlockMarkers(value.Substring(0, colon), value.Substring(colon + 1)));
 				setting = blocks;
@@ -113,7 +113,7 @@ namespace com.obnovan.simian
 			}
 			else
 			{
-				Guard.A(value == "true" || value == "false", "-" + name + " is on (+) or off (-): " + value);
+				Guard.IsTrue(value == "true" || value == "false", "-" + name + " is on (+) or off (-): " + value);
 				setting = value == "true";
 			}
 			options.setOption(option, setting);
@@ -131,7 +131,7 @@ namespace com.obnovan.simian
 				string formatter = (string) iterator.next();
 				int colon = formatter.IndexOf(':');
 				string type = colon < 0 ? formatter : formatter.Substring(0, colon);
-				Guard.A(AuditListenerFactory.IsKnownType(type), "Unknown formatter: " + type);
+				Guard.IsTrue(AuditListenerFactory.IsKnownType(type), "Unknown formatter: " + type);
 				OutputStream stream = colon < 0 ? new FlushingOutputStream(output) : new FileOutputStream(formatter.Substring(colon + 1));
 				streams.add(stream);
 				listener.add(AuditListenerFactory.Create(type, stream, true));
@@ -153,7 +153,7 @@ namespace com.obnovan.simian
 					filter = new IncludeExcludeFilter(filter, new PathGlobFilter(new GlobPattern((string) exclude.next())));
 				}
 				bool found = Collect(glob.GetBaseDirectory().getPath(), glob, filter, files);
-				Guard.A(found || pattern.IndexOfAny(new char[] { '*', '?' }) >= 0, "Can't read " + pattern + " (no such file)");
+				Guard.IsTrue(found || pattern.IndexOfAny(new char[] { '*', '?' }) >= 0, "Can't read " + pattern + " (no such file)");
 			}
 			return files;
 		}

@@ -18,7 +18,7 @@ namespace com.obnovan.simian
 
 		public void Add(object item)
 		{
-			Guard.A(size < items.Length, "pool is full");
+			Guard.IsTrue(size < items.Length, "pool is full");
 			items[end] = item;
 			end = NextIndex(this, end);
 			size++;
@@ -27,7 +27,7 @@ namespace com.obnovan.simian
 		/// <summary> Takes out the oldest item.</summary>
 		public object RemoveOldest()
 		{
-			Guard.A(size > 0, "pool is empty");
+			Guard.IsTrue(size > 0, "pool is empty");
 			object item = items[first];
 			items[first] = null;
 			first = NextIndex(this, first);

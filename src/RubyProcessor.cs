@@ -14,7 +14,7 @@ namespace com.obnovan.simian
 
         public override IParser Tokenize(ILineHandler handler, Options options)
         {
-            Guard.A(options, "options");
+            Guard.NotNull(options, "options");
             ISourceWriter writer = CreateWriter(new IgnoreRegionFilter(handler, CommentMarkers), options, BlockKeywords, RequireKeywords);
             EqualsTokenizer tokenizer = new EqualsTokenizer(writer);
             return new TokenizingParser(tokenizer);

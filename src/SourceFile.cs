@@ -15,7 +15,7 @@ namespace com.obnovan.simian
 
 		public SourceFile(string filename)
 		{
-			Guard.A(filename, "filename");
+			Guard.NotNull(filename, "filename");
 			this.filename = filename;
 		}
 

@@ -16,7 +16,7 @@ namespace com.obnovan.simian
 
 		public global::com.obnovan.simian.SourceFile LoadSourceFile(string filename)
 		{
-			global::com.obnovan.simian.Guard.A(filename, "filename");
+			global::com.obnovan.simian.Guard.NotNull(filename, "filename");
 			global::com.obnovan.simian.SourceFile sourceFile = (global::com.obnovan.simian.SourceFile) sourceFiles.get(filename);
 			if (sourceFile == null)
 			{

@@ -47,7 +47,7 @@ namespace com.obnovan.simian
 		{
 			lineSink = new global::com.obnovan.simian.StreamLoader.LineSink(this, null);
 			parsers = new global::java.util.HashMap();
-			Guard.A(c, "checker");
+			Guard.NotNull(c, "checker");
 			checker = c;
 			recyclePool = new global::com.obnovan.simian.RecyclePool(checker.getOptions().getThreshold() - 1);
 		}
@@ -170,7 +170,7 @@ namespace com.obnovan.simian
 
 			public void Extend(int num, HashingStringBuilder line)
 			{
-				Guard.A(line, "line");
+				Guard.NotNull(line, "line");
 				hash = com.obnovan.simian.HashCombiner.Combine(hash, line.GetHash());
 				endLine = num;
 			}

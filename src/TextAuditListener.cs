@@ -20,7 +20,7 @@ namespace com.obnovan.simian
 
 		protected internal TextAuditListener(global::java.io.OutputStream output)
 		{
-			Guard.A(output, "out");
+			Guard.NotNull(output, "out");
 			this.output = (output is PrintStream) ? (PrintStream) output : new PrintStream(output);
 		}
 
@@ -31,13 +31,13 @@ namespace com.obnovan.simian
 
 		protected internal void WriteLine(String message)
 		{
-			Guard.A(message, "message");
+			Guard.NotNull(message, "message");
 			output.println(message);
 		}
 
 		protected internal void Write(String message)
 		{
-			Guard.A(message, "message");
+			Guard.NotNull(message, "message");
 			output.print(message);
 		}
 	}

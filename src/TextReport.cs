@@ -22,7 +22,7 @@ namespace com.obnovan.simian
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public sealed override void startCheck(Options options)
 		{
-			Guard.A(options, "options");
+			Guard.NotNull(options, "options");
 			this.WriteLine(options.toString());
 		}
 

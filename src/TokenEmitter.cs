@@ -7,7 +7,7 @@ namespace com.obnovan.simian
 
 		public TokenEmitter(ISourceWriter writer)
 		{
-			Guard.A(writer, "writer");
+			Guard.NotNull(writer, "writer");
 			this.writer = writer;
 		}
 

@@ -90,7 +90,7 @@ namespace com.obnovan.simian
 
 		public override IParser Tokenize(ILineHandler enumerator, Options options)
 		{
-			Guard.A(options, "options");
+			Guard.NotNull(options, "options");
 			ILineHandler obj = enumerator;
 			Set set = IGNORED_KEYWORDS;
 			if (options.hasOption(Option.IGNORE_REGIONS))
@@ -146,7 +146,7 @@ namespace com.obnovan.simian
 
 			public override void EmitName(string line, int kind)
 			{
-				Guard.A(line, "name");
+				Guard.NotNull(line, "name");
 				if (VisualBasicLanguage.GetTypeNames().contains(line))
 				{
 					base.EmitName(line, 4);

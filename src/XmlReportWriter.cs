@@ -29,7 +29,7 @@ namespace com.obnovan.simian
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void startCheck(Options options)
 		{
-			Guard.A(options, "options");
+			Guard.NotNull(options, "options");
 			java.lang.StringBuilder builder = new java.lang.StringBuilder();
 			builder.append("    <check");
 			java.util.Iterator iterator = options.getOptions().entrySet().iterator();
@@ -55,7 +55,7 @@ namespace com.obnovan.simian
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void block(Block block)
 		{
-			Guard.A(block, "block");
+			Guard.NotNull(block, "block");
 			WriteLine(new java.lang.StringBuilder()
 				.append("            <block sourceFile=\"").append(java.lang.String.instancehelper_replaceAll(java.lang.String.instancehelper_replaceAll(EscapeAmpersands(block.getSourceFile().getFilename()), "\"", "&quot;"), "<", "&lt;"))
 				.append("\" startLineNumber=\"").append(block.getStartLineNumber())
