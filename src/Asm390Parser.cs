@@ -52,7 +52,7 @@ namespace com.obnovan.simian
 			string operation = this.ReadField(iterator);
 			if (operation != null)
 			{
-				this.writer.EmitName(operation, 5);
+				this.writer.EmitName(operation, ISourceWriter.KindKeyword);
 			}
 		}
 		
@@ -65,7 +65,7 @@ namespace com.obnovan.simian
 			int last = 32;
 			while (true)
 			{
-				if (ch == 65535)
+				if (ch == java.text.CharacterIterator.DONE)
 				{
 					break;
 				}
@@ -162,7 +162,7 @@ namespace com.obnovan.simian
 			int ch = iterator.current();
 			while (true)
 			{
-				if (ch == 65535 || ch == 32)
+				if (ch == java.text.CharacterIterator.DONE || ch == 32)
 				{
 					break;
 				}

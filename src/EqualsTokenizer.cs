@@ -5,7 +5,7 @@ namespace com.obnovan.simian
         private void WriteEqualsToken(string token)
         {
             if (java.lang.String.instancehelper_equals("=begin", token) || java.lang.String.instancehelper_equals("=end", token))
-                base.EmitName(token, 5);
+                base.EmitName(token, ISourceWriter.KindKeyword);
             else
                 SplitOnEquals(token);
         }
@@ -32,7 +32,7 @@ namespace com.obnovan.simian
         private void WriteRange(string token, int start, int end)
         {
             if (start < end)
-                base.EmitName(java.lang.String.instancehelper_substring(token, start, end), 0);
+                base.EmitName(java.lang.String.instancehelper_substring(token, start, end), ISourceWriter.KindNone);
         }
 
         public EqualsTokenizer(ISourceWriter writer) : base(writer)

@@ -29,7 +29,7 @@ namespace com.obnovan.simian
 			int prefixIdx = - 1;
 			buf.append('^');
 			StringCharacterIterator i = new StringCharacterIterator(globPattern);
-			for (char c = i.first(); c != '\uffff'; c = i.next())
+			for (char c = i.first(); c != CharacterIterator.DONE; c = i.next())
 			{
 				switch (c)
 				{
@@ -83,7 +83,7 @@ namespace com.obnovan.simian
 			}
 			buf.append('$');
 			file = new File(String.instancehelper_substring(globPattern, 0, prefixIdx + 1));
-			regex = Pattern.compile(buf.toString(), 2);
+			regex = Pattern.compile(buf.toString(), Pattern.CASE_INSENSITIVE);
 			recursive = recursiveIdx != 0;
 		}
 

@@ -5,10 +5,10 @@ namespace com.obnovan.simian
 	public interface ISourceWriter
 	{
 		public const int KindNone = 0;
-		public const int KindStart = 1;
-		public const int KindEnd = 2;
-		public const int KindSeparator = 3;
-		public const int KindOperator = 4;
+		public const int KindFunction = 1;
+		public const int KindVariable = 2;
+		public const int KindConstant = 3;
+		public const int KindType = 4;
 		public const int KindKeyword = 5;
 		
 		void  EmitInteger(int value);

@@ -17,7 +17,7 @@ namespace com.obnovan.simian
 		{
 			if (pendingName != null)
 			{
-				base.EmitName(pendingName, 2);
+				base.EmitName(pendingName, ISourceWriter.KindVariable);
 				pendingName = null;
 			}
 		}
@@ -63,19 +63,19 @@ namespace com.obnovan.simian
 			FlushPendingName();
 			if (types.contains(text))
 			{
-				base.EmitName(text, 4);
+				base.EmitName(text, ISourceWriter.KindType);
 			}
 			else if (keywords.contains(text))
 			{
-				base.EmitName(text, 5);
+				base.EmitName(text, ISourceWriter.KindKeyword);
 			}
 			else if (IsAllUpperCase(text))
 			{
-				base.EmitName(text, 3);
+				base.EmitName(text, ISourceWriter.KindConstant);
 			}
 			else if (IsTypeName(text))
 			{
-				base.EmitName(text, 4);
+				base.EmitName(text, ISourceWriter.KindType);
 			}
 			else
 			{
@@ -95,11 +95,11 @@ namespace com.obnovan.simian
 			{
 				if (c == 40)
 				{
-					base.EmitName(pendingName, 1);
+					base.EmitName(pendingName, ISourceWriter.KindFunction);
 				}
 				else
 				{
-					base.EmitName(pendingName, 2);
+					base.EmitName(pendingName, ISourceWriter.KindVariable);
 				}
 				pendingName = null;
 			}

@@ -71,14 +71,14 @@ namespace com.obnovan.simian
 			int remaining = ((java.text.CharacterIterator) iterator).last();
 			while (true)
 			{
-				if (remaining == 65535 || remaining != 32)
+				if (remaining == java.text.CharacterIterator.DONE || remaining != 32)
 				{
 					break;
 				}
 				remaining = ((java.text.CharacterIterator) iterator).previous();
 			}
 			
-			if (((java.text.CharacterIterator) iterator).current() != 65535)
+			if (((java.text.CharacterIterator) iterator).current() != java.text.CharacterIterator.DONE)
 			{
 				remaining = ((java.text.CharacterIterator) iterator).getIndex() + 1;
 				int ch = ((java.text.CharacterIterator) iterator).first();

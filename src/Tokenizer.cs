@@ -36,7 +36,7 @@ namespace com.obnovan.simian
 
 		public double NumberValue;
 
-		private const int NeedChar = 2147483647;
+		private const int NeedChar = int.MaxValue;
 
 		private const int SkipLineFeed = 2147483646;
 

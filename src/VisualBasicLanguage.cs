@@ -149,15 +149,15 @@ namespace com.obnovan.simian
 				Guard.NotNull(line, "name");
 				if (VisualBasicLanguage.GetTypeNames().contains(line))
 				{
-					base.EmitName(line, 4);
+					base.EmitName(line, ISourceWriter.KindType);
 				}
 				else if (VisualBasicLanguage.GetAllKeywords().contains(line))
 				{
-					base.EmitName(line, 5);
+					base.EmitName(line, ISourceWriter.KindKeyword);
 				}
 				else
 				{
-					base.EmitName(line, 2);
+					base.EmitName(line, ISourceWriter.KindVariable);
 				}
 			}
 		}

@@ -4,6 +4,8 @@ namespace java.text
 {
 	public interface CharacterIterator
 	{
+		public const char DONE = '\uffff';
+
 		char first();
 		char last();
 		char current();
@@ -14,8 +16,6 @@ namespace java.text
 
 	public sealed class StringCharacterIterator : java.lang.Object, CharacterIterator
 	{
-		public const char DONE = '\uffff';
-
 		private string text;
 		private int position;
 
@@ -38,7 +38,7 @@ namespace java.text
 
 		public char current()
 		{
-			return position < text.Length ? text[position] : DONE;
+			return position < text.Length ? text[position] : CharacterIterator.DONE;
 		}
 
 		public char next()
@@ -51,7 +51,7 @@ namespace java.text
 		public char previous()
 		{
 			if (position == 0)
-				return DONE;
+				return CharacterIterator.DONE;
 			position--;
 			return current();
 		}
