@@ -30,11 +30,11 @@ namespace com.obnovan.simian
 				return ;
 			
 			java.text.StringCharacterIterator iterator = new java.text.StringCharacterIterator(line);
-			((java.text.CharacterIterator) iterator).first();
-			this.SkipLabel((java.text.CharacterIterator) iterator);
+			iterator.first();
+			this.SkipLabel(iterator);
 			this.EmitOperation(iterator);
 			this.EmitOperands(iterator);
-			this.EmitRemarks(line, ((java.text.CharacterIterator) iterator).getIndex());
+			this.EmitRemarks(line, iterator.getIndex());
 		}
 		
 		private bool IsComment(string line)

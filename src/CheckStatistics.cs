@@ -74,12 +74,11 @@ namespace com.obnovan.simian
             base.startSet(lineCount);
         }
 
-        public override void block(Block block_0)
+        public override void block(Block block)
         {
-            Guard.NotNull(block_0, "block");
-            SourceFile sourceFile = block_0.getSourceFile();
-            sbyte overlap = !block_0.isSubsumed() ? (sbyte)0 : (sbyte)1;
-            if (overlap == (sbyte)0)
+            Guard.NotNull(block, "block");
+            SourceFile sourceFile = block.getSourceFile();
+            if (!block.isSubsumed())
             {
                 this.duplicateBlockCount++;
                 this.duplicateLineCount += this.setLineCount;
@@ -89,7 +88,7 @@ namespace com.obnovan.simian
                 this.duplicateFileCount++;
                 sourceFile.MarkDuplicate();
             }
-            base.block(block_0);
+            base.block(block);
         }
 
         public override void endSet(string text)

@@ -56,9 +56,9 @@ namespace com.obnovan.simian
                 object obj = options.getOption(Option.FAIL_ON_DUPLICATION);
 				if (obj is Integer)
 				{
-					return (decorator.getDuplicateLinePercentage() >= ((Integer)obj).intValue()?0:1) != 0;
+					return decorator.getDuplicateLinePercentage() < ((Integer)obj).intValue();
 				}
-				return (decorator.getDuplicateLineCount() != 0?0:1) != 0;
+				return decorator.getDuplicateLineCount() == 0;
 			}
 			return true;
 		}

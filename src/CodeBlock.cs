@@ -38,7 +38,7 @@ namespace com.obnovan.simian
 			this.next = block;
 			if (oldNext != null)
 			{
-				oldNext.SetPrevious((CodeBlock)null);
+				oldNext.SetPrevious(null);
 			}
 			if (block != null)
 			{
@@ -62,7 +62,7 @@ namespace com.obnovan.simian
 			this.previous = block;
 			if (oldPrevious != null)
 			{
-				oldPrevious.SetNext((CodeBlock)null);
+				oldPrevious.SetNext(null);
 			}
 			if (block != null)
 			{
@@ -132,8 +132,8 @@ namespace com.obnovan.simian
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void Detach()
 		{
-			this.SetPrevious((CodeBlock)null);
-			this.SetNext((CodeBlock)null);
+			this.SetPrevious(null);
+			this.SetNext(null);
 			if (this.firstParent != null)
 			{
 				this.firstParent.RejectChild(this);

@@ -6,7 +6,7 @@ namespace com.obnovan.simian
 	{
 		private bool isComment(string line, int startFrom)
 		{
-			return (isInlineComment(line, startFrom) || isFullLineComment(line, startFrom)?1:0) != 0;
+			return isInlineComment(line, startFrom) || isFullLineComment(line, startFrom);
 		}
 
 		private bool isInlineComment(string line, int startFrom)

@@ -138,7 +138,7 @@ namespace com.obnovan.simian
 			ns8.Guard.NotNull(block, "block");
 			long hash = block.GetHash();
 			ns8.BlockList blocks = (ns8.BlockList) this.blocksByHash.Get(hash);
-			if ((object) blocks == null)
+			if (blocks == null)
 			{
 				blocks = new ns8.BlockList();
 				this.blocksByHash.Put(hash, blocks);
@@ -159,7 +159,7 @@ namespace com.obnovan.simian
 				current.ClearAll();
 				current = next;
 			}
-			while ((object) current != null);
+			while (current != null);
 		}
 	}
 }

@@ -5,30 +5,29 @@ namespace com.obnovan.simian
 {
 	internal abstract class GlobFileFilter : Object, FileFilter
 	{
-		public abstract bool accept(File p0);
+		public abstract bool accept(File file);
 
-        private GlobPattern glb;
+        private GlobPattern glob;
 
         public GlobFileFilter(GlobPattern glob)
 		{
 			Guard.NotNull(glob, "glob");
-			this.glb = glob;
+			this.glob = glob;
 		}
 
         public virtual File GetBaseDirectory()
 		{
-			return glb.GetBaseDirectory();
+			return glob.GetBaseDirectory();
 		}
 
-        protected internal virtual bool MatchesPath(string path, bool dirIdx)
+        protected internal virtual bool MatchesPath(string path, bool isDirectory)
 		{
-			sbyte dirInd = !dirIdx?(sbyte) 0:(sbyte) 1;
-			return glb.Matches(path, dirInd != (sbyte)0);
+			return glob.Matches(path, isDirectory);
 		}
 
 		public override string toString()
 		{
-			return Object.instancehelper_toString(glb);
+			return Object.instancehelper_toString(glob);
 		}
 	}
 }

@@ -14,10 +14,8 @@ namespace com.obnovan.simian
 
 		public bool Matches(string path, bool isDir)
 		{
-			sbyte dirInd = !isDir?(sbyte) 0:(sbyte) 1;
 			Guard.NotNull(path, "path");
-			Pattern pattern = this.regex;
-			return (pattern.matcher(CharSequence.Cast(path)).matches() || dirInd != (sbyte) 0 && this.recursive?1:0) != 0;
+			return this.regex.matcher(CharSequence.Cast(path)).matches() || isDir && this.recursive;
 		}
 
         public GlobPattern(string globPattern)

@@ -16,7 +16,7 @@ namespace com.obnovan.simian
 
 		public static long Combine(long hash, long value)
 		{
-			return (long)Multiplier * hash + value;
+			return Multiplier * hash + value;
 		}
 	}
 }

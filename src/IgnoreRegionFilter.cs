@@ -13,8 +13,7 @@ namespace com.obnovan.simian
 
         public override void Handle(int num, HashingStringBuilder line)
 		{
-			BlockNestingTracker nesting = this.tracker;
-			if (!nesting.TrackLine(CharSequence.Cast(line)))
+			if (!this.tracker.TrackLine(CharSequence.Cast(line)))
 			{
 				base.Handle(num, line);
 			}

@@ -17,7 +17,7 @@ namespace com.obnovan.simian
 		{
 			java.lang.StringBuilder buffer = new java.lang.StringBuilder();
 			
-			string line = ((java.io.BufferedReader) this.reader).readLine();
+			string line = this.reader.readLine();
 			if (line == null)
 			{
 				return null;
@@ -48,9 +48,8 @@ namespace com.obnovan.simian
 						break;
 					}
 					
-					string next = ((java.io.BufferedReader) this.reader).readLine();
-					line = next;
-					if (next == null)
+					line = this.reader.readLine();
+					if (line == null)
 					{
 						break;
 					}
@@ -68,20 +67,20 @@ namespace com.obnovan.simian
 		private void AppendUpperTrimmed(java.lang.StringBuilder buffer, string line)
 		{
 			java.text.StringCharacterIterator iterator = new java.text.StringCharacterIterator(line);
-			int remaining = ((java.text.CharacterIterator) iterator).last();
+			int remaining = iterator.last();
 			while (true)
 			{
 				if (remaining == java.text.CharacterIterator.DONE || remaining != 32)
 				{
 					break;
 				}
-				remaining = ((java.text.CharacterIterator) iterator).previous();
+				remaining = iterator.previous();
 			}
 			
-			if (((java.text.CharacterIterator) iterator).current() != java.text.CharacterIterator.DONE)
+			if (iterator.current() != java.text.CharacterIterator.DONE)
 			{
-				remaining = ((java.text.CharacterIterator) iterator).getIndex() + 1;
-				int ch = ((java.text.CharacterIterator) iterator).first();
+				remaining = iterator.getIndex() + 1;
+				int ch = iterator.first();
 				while (true)
 				{
 					if (remaining <= 0)
@@ -90,7 +89,7 @@ namespace com.obnovan.simian
 					}
 					
 					buffer.append(java.lang.Character.toUpperCase((char) ch));
-					ch = ((java.text.CharacterIterator) iterator).next();
+					ch = iterator.next();
 					remaining -= 1;
 				}
 			}

@@ -15,12 +15,12 @@ namespace com.obnovan.simian
 			long[] set = this.keys;
 			int length = states.Length;
 			int hash = this.hasher.ComputeHash(key) & 0x7fffffff;
-			int index = (length == -1?0:hash % length);
-			if ((sbyte) states[index] != 0)
+			int index = hash % length;
+			if (states[index] != 0)
 			{
-				if ((sbyte) states[index] == 2 || set[index] != key)
+				if (states[index] == 2 || set[index] != key)
 				{
-					int probe = 1 + (length - 2 == -1?0:hash % (length - 2));
+					int probe = 1 + hash % (length - 2);
 					do 
 					{
 						index -= probe;
@@ -29,11 +29,11 @@ namespace com.obnovan.simian
 							index += length;
 						}
 					}
-					while ((sbyte) states[index] != 0 && ((sbyte) states[index] == 2 || set[index] != key));
+					while (states[index] != 0 && (states[index] == 2 || set[index] != key));
 				}
 			}
 			
-			return ((sbyte) states[index] != 0?index:-1);
+			return (states[index] != 0?index:-1);
 		}
 		
 		public LongHashBase()
@@ -65,19 +65,19 @@ namespace com.obnovan.simian
 			long[] set = this.keys;
 			int length = states.Length;
 			int hash = this.hasher.ComputeHash(key) & 0x7fffffff;
-			int index = (length == -1?0:hash % length);
+			int index = hash % length;
 			
-			if ((sbyte) states[index] == 0)
+			if (states[index] == 0)
 			{
 				return index;
 			}
 			
-			if ((sbyte) states[index] == 1 && set[index] == key)
+			if (states[index] == 1 && set[index] == key)
 			{
 				return -index - 1;
 			}
 			
-			int probe = 1 + (length - 2 == -1?0:hash % (length - 2));
+			int probe = 1 + hash % (length - 2);
 			do 
 			{
 				index -= probe;
@@ -86,14 +86,14 @@ namespace com.obnovan.simian
 					index += length;
 				}
 			}
-			while ((sbyte) states[index] == 1 && set[index] != key);
+			while (states[index] == 1 && set[index] != key);
 			
-			if ((sbyte) states[index] == 2)
+			if (states[index] == 2)
 			{
 				int firstRemoved = index;
 				while (true)
 				{
-					if ((sbyte) states[index] == 0 || (sbyte) states[index] != 2 && set[index] == key)
+					if (states[index] == 0 || states[index] != 2 && set[index] == key)
 					{
 						break;
 					}
@@ -104,10 +104,10 @@ namespace com.obnovan.simian
 					}
 				}
 				
-				return ((sbyte) states[index] != 1?firstRemoved:-index - 1);
+				return (states[index] != 1?firstRemoved:-index - 1);
 			}
 			
-			return ((sbyte) states[index] != 1?index:-index - 1);
+			return (states[index] != 1?index:-index - 1);
 		}
 		
 		public int ComputeHash(long value)

@@ -30,7 +30,7 @@ namespace com.obnovan.simian
 				isNew = false;
 			}
 			
-			int previousState = (sbyte) this.states[index];
+			int previousState = this.states[index];
 			this.keys[index] = key;
 			this.states[index] = 1;
 			this.values[index] = value;
@@ -63,7 +63,7 @@ namespace com.obnovan.simian
 				
 				keys[index] = 0L;
 				values[index] = null;
-				states[index] = (byte) 0;
+				states[index] = 0;
 			}
 		}
 		
@@ -97,7 +97,7 @@ namespace com.obnovan.simian
 				if (current <= 0)
 					break;
 				
-				if ((sbyte) oldStates[index] == 1)
+				if (oldStates[index] == 1)
 				{
 					long key = oldKeys[index];
 					int slot = this.FindInsertIndex(key);
@@ -135,7 +135,7 @@ namespace com.obnovan.simian
 				if (current <= 0)
 					break;
 				
-				if ((sbyte) states[index] == 1)
+				if (states[index] == 1)
 				{
 					result[count++] = values[index];
 				}
@@ -158,7 +158,7 @@ namespace com.obnovan.simian
 				if (current <= 0)
 					break;
 				
-				if ((sbyte) states[index] == 1)
+				if (states[index] == 1)
 				{
 					result[count++] = keys[index];
 				}
@@ -181,7 +181,7 @@ namespace com.obnovan.simian
 					index -= 1;
 					if (current > 0)
 					{
-						if ((sbyte) states[index] != 1 || value != values[index])
+						if (states[index] != 1 || value != values[index])
 							continue;
 						
 						return true;
@@ -199,7 +199,7 @@ namespace com.obnovan.simian
 					index -= 1;
 					if (current > 0)
 					{
-						if ((sbyte) states[index] != 1 || value != values[index] && !java.lang.Object.instancehelper_equals(value, values[index]))
+						if (states[index] != 1 || value != values[index] && !java.lang.Object.instancehelper_equals(value, values[index]))
 							continue;
 						
 						return true;
@@ -214,7 +214,7 @@ namespace com.obnovan.simian
 		
 		public bool HasKey(long key)
 		{
-			return ((ns8.LongHashBase) this).ContainsKey(key);
+			return this.ContainsKey(key);
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace com.obnovan.simian
 		{
 			ns8.Guard.NotNull(top, "top");
 			ns8.Guard.NotNull(bottom, "bottom");
-			ns8.MergedBlock merged = new ns8.MergedBlock(((ns8.Block) top).getSourceFile(), ((ns8.Block) top).getStartLineNumber(), ((ns8.Block) bottom).getEndLineNumber(), ns8.HashCombiner.Combine(top.GetHash(), bottom.GetHash()), previous, top, bottom);
+			ns8.MergedBlock merged = new ns8.MergedBlock(top.getSourceFile(), top.getStartLineNumber(), bottom.getEndLineNumber(), ns8.HashCombiner.Combine(top.GetHash(), bottom.GetHash()), previous, top, bottom);
 			top.AddParent(merged);
 			bottom.AddParent(merged);
 			return merged;
@@ -26,15 +26,15 @@ namespace com.obnovan.simian
 		public override void  Detach()
 		{
 			base.Detach();
-			if ((object) this.top != null)
+			if (this.top != null)
 			{
-				this.top.RemoveParent((ns8.Block) this);
+				this.top.RemoveParent(this);
 				this.top = null;
 			}
 			
-			if ((object) this.bottom != null)
+			if (this.bottom != null)
 			{
-				this.bottom.RemoveParent((ns8.Block) this);
+				this.bottom.RemoveParent(this);
 				this.bottom = null;
 			}
 		}
@@ -42,11 +42,11 @@ namespace com.obnovan.simian
 		protected internal override void  RejectChild(ns8.Block block)
 		{
 			ns8.Guard.NotNull(block, "block");
-			if ((object) this.top == (object) block)
+			if (this.top == block)
 			{
 				this.top = null;
 			}
-			else if ((object) this.bottom == (object) block)
+			else if (this.bottom == block)
 			{
 				this.bottom = null;
 			}

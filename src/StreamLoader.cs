@@ -84,7 +84,7 @@ namespace com.obnovan.simian
 
 		public void load(string str, global::java.io.InputStream @is)
 		{
-			load(str, (global::java.io.Reader) new InputStreamReader(@is));
+			load(str, new InputStreamReader(@is));
 		}
 
 		internal static int NextSequence(StreamLoader loader)

@@ -125,12 +125,11 @@ namespace com.obnovan.simian
 			{
 			}
 
-			public override void EmitTextChar(string line, char endWith)
+			public override void EmitTextChar(string text, char quote)
 			{
-				int num = (int)endWith;
-				if (num == 34)
+				if (quote == '"')
 				{
-					base.EmitTextChar(line, (char)num);
+					base.EmitTextChar(text, quote);
 				}
 			}
 		}

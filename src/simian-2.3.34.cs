@@ -70,7 +70,7 @@ internal sealed class Asm390Processor : ParserFactory
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Add(CodeBlock block)
 		{
-			Guard.NotNull((object) block, "block");
+			Guard.NotNull(block, "block");
 			this.head = new BlockList.BlockNode(this.head, block);
 		}
 
@@ -107,7 +107,7 @@ internal sealed class Asm390Processor : ParserFactory
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public BlockNode(BlockNode next, CodeBlock block)
 			{
-				Guard.NotNull((object) block, "block");
+				Guard.NotNull(block, "block");
 				this.next = next;
 				this.block = block;
 			}
@@ -179,8 +179,8 @@ internal sealed class AuditListenerFactory : java.lang.Object
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static AuditListener Create(string type, java.io.OutputStream output, bool includeHeader)
 		{
-			Guard.NotNull((object) type, "type");
-			Guard.NotNull((object) output, "out");
+			Guard.NotNull(type, "type");
+			Guard.NotNull(output, "out");
 			AuditListener listener = null;
 			if (java.lang.String.instancehelper_equals(type, AuditListenerFactory.PlainType))
 			{
@@ -213,7 +213,7 @@ internal sealed class AuditListenerFactory : java.lang.Object
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool IsKnownType(string type)
 		{
-			Guard.NotNull((object) type, "type");
+			Guard.NotNull(type, "type");
 			return java.lang.String.instancehelper_equals(type, AuditListenerFactory.PlainType) || java.lang.String.instancehelper_equals(type, AuditListenerFactory.XmlType) || java.lang.String.instancehelper_equals(type, AuditListenerFactory.EmacsType) || java.lang.String.instancehelper_equals(type, AuditListenerFactory.VisualStudioType) || java.lang.String.instancehelper_equals(type, AuditListenerFactory.YamlType);
 		}
 	}
@@ -228,7 +228,7 @@ internal sealed partial class EmacsListener : TextReport
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void block(Block block)
 		{
-			Guard.NotNull((object) block, "block");
+			Guard.NotNull(block, "block");
 			this.WriteLine(new java.lang.StringBuilder().append(@" ").append(block.getSourceFile().getFilename()).append(@":").append(block.getStartLineNumber()).append(@":1").append(@":").append(block.getEndLineNumber() + 1).append(@":1:").toString());
 		}
 	}
@@ -243,7 +243,7 @@ internal sealed partial class VisualStudioListener : TextReport
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void block(Block block)
 		{
-			Guard.NotNull((object) block, "block");
+			Guard.NotNull(block, "block");
 			int startLine = block.getStartLineNumber();
 			this.WriteLine(new java.lang.StringBuilder().append(block.getSourceFile().getFilename()).append(@"(").append(startLine).append(@"): warning DUP0001: Between lines ").append(startLine).append(@" and ").append(block.getEndLineNumber()).toString());
 		}
@@ -270,7 +270,7 @@ internal sealed class YamlListener : TextAuditListener
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void startCheck(Options options)
 		{
-			Guard.NotNull((object) options, "options");
+			Guard.NotNull(options, "options");
 			string prefix = @"- ";
 			java.util.Iterator iterator = options.getOptions().entrySet().iterator();
 			while (iterator.hasNext())
@@ -295,7 +295,7 @@ internal sealed class YamlListener : TextAuditListener
 		[MethodImpl(MethodImplOptions.NoInlining)]
 public override void block(Block block)
 		{
-			Guard.NotNull((object) block, "block");
+			Guard.NotNull(block, "block");
 			this.WriteLine(new java.lang.StringBuilder().append("            - sourceFile: \"").append(java.lang.String.instancehelper_replaceAll(java.lang.String.instancehelper_replaceAll(block.getSourceFile().getFilename(), "\\\\", "\\\\\\\\"), "\"", "\\\\\"")).append("\"").toString());
 			this.WriteLine(new java.lang.StringBuilder().append(@"              startLineNumber: ").append(block.getStartLineNumber()).toString());
 			this.WriteLine(new java.lang.StringBuilder().append(@"              endLineNumber: ").append(block.getEndLineNumber()).toString());
