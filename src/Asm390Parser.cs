@@ -217,10 +217,10 @@ namespace com.obnovan.simian
 			return false;
 		}
 		
-		public Asm390Parser(ns8.ISourceWriter visitor)
+		public Asm390Parser(ns8.ISourceWriter writer)
 		{
-			ns8.Guard.NotNull(visitor, "visitor");
-			this.writer = visitor;
+			ns8.Guard.NotNull(writer, "writer");
+			this.writer = writer;
 		}
 		
 		public int parse(java.io.Reader reader)

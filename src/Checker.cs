@@ -53,10 +53,10 @@ namespace com.obnovan.simian
 			auditListener.endCheck(null);
 			if (this.options.hasOption(Option.FAIL_ON_DUPLICATION))
 			{
-                object obj = options.getOption(Option.FAIL_ON_DUPLICATION);
-				if (obj is Integer)
+                object failOnDuplication = options.getOption(Option.FAIL_ON_DUPLICATION);
+				if (failOnDuplication is Integer)
 				{
-					return decorator.getDuplicateLinePercentage() < ((Integer)obj).intValue();
+					return decorator.getDuplicateLinePercentage() < ((Integer)failOnDuplication).intValue();
 				}
 				return decorator.getDuplicateLineCount() == 0;
 			}

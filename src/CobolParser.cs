@@ -6,30 +6,30 @@ namespace com.obnovan.simian
 	{
 		private global::com.obnovan.simian.ISourceWriter writer;
 
-		public virtual int parse(global::com.obnovan.simian.CobolLineReader clr)
+		public virtual int parse(global::com.obnovan.simian.CobolLineReader reader)
 		{
 			while (true)
 			{
 				string text;
-				if ((text = clr.readLine()) == null)
+				if ((text = reader.readLine()) == null)
 				{
 					break;
 				}
-				writer.EmitInteger(clr.getLineNumber());
+				writer.EmitInteger(reader.getLineNumber());
 				writer.WriteStatement(text);
 				writer.EmitEnd();
 			}
-			return clr.getLineNumber();
+			return reader.getLineNumber();
 		}
 
-		public CobolParser(global::com.obnovan.simian.ISourceWriter a)
+		public CobolParser(global::com.obnovan.simian.ISourceWriter writer)
 		{
-			writer = a;
+			this.writer = writer;
 		}
 
-		public virtual int parse(global::java.io.Reader r)
+		public virtual int parse(global::java.io.Reader reader)
 		{
-			return parse(new global::com.obnovan.simian.CobolLineReader(r));
+			return parse(new global::com.obnovan.simian.CobolLineReader(reader));
 		}
 	}
 }

@@ -6,13 +6,13 @@ namespace com.obnovan.simian
 	{
 		private StreamLoader streamLoader;
 
-		public void load(File f)
+		public void load(File file)
 		{
-			Guard.NotNull(f, "file");
-			global::java.io.BufferedReader bufferedReader = new BufferedReader(new FileReader(f));
+			Guard.NotNull(file, "file");
+			global::java.io.BufferedReader bufferedReader = new BufferedReader(new FileReader(file));
 			try
 			{
-				streamLoader.load(f.getAbsolutePath(), bufferedReader);
+				streamLoader.load(file.getAbsolutePath(), bufferedReader);
 			}
 			finally
 			{
@@ -20,33 +20,33 @@ namespace com.obnovan.simian
 			}
 		}
 
-		public void load(string str)
+		public void load(string filename)
 		{
-			Guard.NotNull(str, "filename");
-			load(new File(str));
+			Guard.NotNull(filename, "filename");
+			load(new File(filename));
 		}
 
-		public FileLoader(global::com.obnovan.simian.StreamLoader sl)
+		public FileLoader(global::com.obnovan.simian.StreamLoader streamLoader)
 		{
-			Guard.NotNull(sl, "streamLoader");
-			streamLoader = sl;
+			Guard.NotNull(streamLoader, "streamLoader");
+			this.streamLoader = streamLoader;
 		}
 
-		public void load(global::java.io.File[] farr)
+		public void load(global::java.io.File[] files)
 		{
-			Guard.NotNull(farr, "files");
-			for (int i = 0; i < farr.Length; i++)
+			Guard.NotNull(files, "files");
+			for (int i = 0; i < files.Length; i++)
 			{
-				load(farr[i]);
+				load(files[i]);
 			}
 		}
 
-		public void load(string[] strarr)
+		public void load(string[] filenames)
 		{
-			Guard.NotNull(strarr, "filenames");
-			for (int i = 0; i < strarr.Length; i++)
+			Guard.NotNull(filenames, "filenames");
+			for (int i = 0; i < filenames.Length; i++)
 			{
-				load(strarr[i]);
+				load(filenames[i]);
 			}
 		}
 	}

@@ -4,17 +4,17 @@ namespace com.obnovan.simian
 {
     internal class FilteringDecorator : Object, ILineHandler
     {
-        private ILineHandler enumerator;
+        private ILineHandler decorated;
 
         public FilteringDecorator(ILineHandler decorated)
 		{
 			Guard.NotNull(decorated, "decorated");
-			enumerator = decorated;
+			this.decorated = decorated;
 		}
 
-        public virtual void Handle(int num, HashingStringBuilder line)
+        public virtual void Handle(int lineNumber, HashingStringBuilder line)
 		{
-			enumerator.Handle(num, line);
+			decorated.Handle(lineNumber, line);
 		}
     }
 }

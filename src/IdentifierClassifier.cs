@@ -24,9 +24,9 @@ namespace com.obnovan.simian
 
 		private bool IsAllUpperCase(string text)
 		{
-			for (int num = text.Length - 1; num >= 0; num--)
+			for (int index = text.Length - 1; index >= 0; index--)
 			{
-				if (Character.isLowerCase(text[num])) return false;
+				if (Character.isLowerCase(text[index])) return false;
 			}
 			return true;
 		}
@@ -57,7 +57,7 @@ namespace com.obnovan.simian
 			base.EmitDouble(num);
 		}
 
-		public override void EmitName(string text, int l)
+		public override void EmitName(string text, int kind)
 		{
 			Guard.NotNull(text, "name");
 			FlushPendingName();

@@ -6,16 +6,16 @@ namespace com.obnovan.simian
 	{
         private BlockNestingTracker tracker;
 
-		public IgnoreRegionFilter(ILineHandler enumerator, BlockMarkers markers) : base(enumerator)
+		public IgnoreRegionFilter(ILineHandler handler, BlockMarkers markers) : base(handler)
 		{
 			this.tracker = new BlockNestingTracker(markers);
 		}
 
-        public override void Handle(int num, HashingStringBuilder line)
+        public override void Handle(int lineNumber, HashingStringBuilder line)
 		{
 			if (!this.tracker.TrackLine(CharSequence.Cast(line)))
 			{
-				base.Handle(num, line);
+				base.Handle(lineNumber, line);
 			}
 		}
 	}

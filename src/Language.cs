@@ -26,10 +26,10 @@ namespace com.obnovan.simian
         public static Language TEXT;
         public static Language DEFAULT;
 
-        public int compareTo(Language l)
+        public int compareTo(Language other)
         {
-            Guard.NotNull(l, "other");
-            return java.lang.String.instancehelper_compareTo(name, l.name);
+            Guard.NotNull(other, "other");
+            return java.lang.String.instancehelper_compareTo(name, other.name);
         }
 
         private Language(string name, string[] extensions, IParserFactory parserFactory)
@@ -52,14 +52,14 @@ namespace com.obnovan.simian
             return new TreeSet(languagesByExtension.values());
         }
 
-        public static bool isValidLanguage(string str)
+        public static bool isValidLanguage(string extension)
         {
-            return languagesByExtension.containsKey(str);
+            return languagesByExtension.containsKey(extension);
         }
 
-        public static Language valueOf(string str)
+        public static Language valueOf(string extension)
         {
-            Language language = (Language)languagesByExtension.get(str);
+            Language language = (Language)languagesByExtension.get(extension);
             Guard.IsTrue(language != null, "invalid extension");
             return language;
         }

@@ -4,7 +4,7 @@ namespace com.obnovan.simian
 {
 	internal sealed class OverlappingBlockFilter : DecoratorAuditListener
 	{
-		private int set;
+		private int lineCount;
 
 		private Set pendingBlocks;
 
@@ -14,36 +14,36 @@ namespace com.obnovan.simian
         {
         }
 
-		public override void startSet(int i)
+		public override void startSet(int lineCount)
 		{
-			set = i;
+			this.lineCount = lineCount;
 			pendingBlocks = new HashSet();
 			candidateBlocks = new HashSet();
 		}
 
-        public override void block(Block block_0)
+        public override void block(Block block)
 		{
-			Guard.NotNull(block_0, "block");
+			Guard.NotNull(block, "block");
 			for (Iterator it = pendingBlocks.iterator(); it.hasNext(); )
 			{
 				Block anotherBlock = (Block) it.next();
-				if (!block_0.isOverlapping(anotherBlock))
+				if (!block.isOverlapping(anotherBlock))
 				{
-					candidateBlocks.add(block_0);
+					candidateBlocks.add(block);
 					candidateBlocks.add(anotherBlock);
 					it.remove();
 				}
 			}
-			if (!candidateBlocks.contains(block_0))
+			if (!candidateBlocks.contains(block))
 			{
 				for (Iterator it = candidateBlocks.iterator(); it.hasNext(); )
 				{
-					if (block_0.isOverlapping((Block) it.next()))
+					if (block.isOverlapping((Block) it.next()))
 						continue;
-					candidateBlocks.add(block_0);
+					candidateBlocks.add(block);
 					return ;
 				}
-				pendingBlocks.add(block_0);
+				pendingBlocks.add(block);
 			}
 		}
 
@@ -51,7 +51,7 @@ namespace com.obnovan.simian
 		{
 			if (!candidateBlocks.isEmpty())
 			{
-				base.startSet(set);
+				base.startSet(lineCount);
 				for (Iterator it = candidateBlocks.iterator(); it.hasNext(); )
 					base.block((Block) it.next());
 				base.endSet(str);

@@ -22,9 +22,9 @@ namespace com.obnovan.simian
 
 		private global::java.util.Map parsers;
 
-		public void load(string str, global::java.io.Reader r)
+		public void load(string filename, global::java.io.Reader reader)
 		{
-			currentFile = checker.CreateSourceFile(str);
+			currentFile = checker.CreateSourceFile(filename);
 			if (currentFile.IsLoaded())
 			{
 				return;
@@ -32,7 +32,7 @@ namespace com.obnovan.simian
 			sequence = 0;
 			try
 			{
-				currentFile.SetLineCounts(GetParser(GetLanguage()).parse(r), sequence);
+				currentFile.SetLineCounts(GetParser(GetLanguage()).parse(reader), sequence);
 				checker.getListener().fileProcessed(currentFile);
 			}
 			finally
@@ -43,29 +43,29 @@ namespace com.obnovan.simian
 			}
 		}
 
-		public StreamLoader(global::com.obnovan.simian.Checker c)
+		public StreamLoader(global::com.obnovan.simian.Checker checker)
 		{
 			lineSink = new global::com.obnovan.simian.StreamLoader.LineSink(this, null);
 			parsers = new global::java.util.HashMap();
-			Guard.NotNull(c, "checker");
-			checker = c;
+			Guard.NotNull(checker, "checker");
+			this.checker = checker;
 			recyclePool = new global::com.obnovan.simian.RecyclePool(checker.getOptions().getThreshold() - 1);
 		}
 
 		private global::com.obnovan.simian.Language GetLanguage()
 		{
-			com.obnovan.simian.Language k =
+			com.obnovan.simian.Language language =
 				(global::com.obnovan.simian.Language) checker.getOptions().getOption(global::com.obnovan.simian.Option.LANGUAGE);
-			return (k == null) ? LanguageFor(currentFile.GetExtension()) : k;
+			return (language == null) ? LanguageFor(currentFile.GetExtension()) : language;
 		}
 
-		private global::com.obnovan.simian.IParser GetParser(global::com.obnovan.simian.Language a)
+		private global::com.obnovan.simian.IParser GetParser(global::com.obnovan.simian.Language language)
 		{
-			global::com.obnovan.simian.IParser parser = (global::com.obnovan.simian.IParser) parsers.get(a);
+			global::com.obnovan.simian.IParser parser = (global::com.obnovan.simian.IParser) parsers.get(language);
 			if (parser == null)
 			{
-				parser = a.GetParserFactory().Tokenize(lineSink, checker.getOptions());
-				parsers.put(a, parser);
+				parser = language.GetParserFactory().Tokenize(lineSink, checker.getOptions());
+				parsers.put(language, parser);
 			}
 			return parser;
 		}
@@ -82,9 +82,9 @@ namespace com.obnovan.simian
 			return (language == null) ? global::com.obnovan.simian.Language.DEFAULT : language;
 		}
 
-		public void load(string str, global::java.io.InputStream @is)
+		public void load(string filename, global::java.io.InputStream input)
 		{
-			load(str, new InputStreamReader(@is));
+			load(filename, new InputStreamReader(input));
 		}
 
 		internal static int NextSequence(StreamLoader loader)
@@ -135,13 +135,13 @@ namespace com.obnovan.simian
 				this.owner = owner;
 			}
 
-			public void Handle(int num, HashingStringBuilder line)
+			public void Handle(int lineNumber, HashingStringBuilder line)
 			{
 				global::com.obnovan.simian.StreamLoader.NextSequence(owner);
 				global::java.util.Iterator iterator = global::com.obnovan.simian.StreamLoader.GetRecyclePool(owner).Iterator();
 				while (iterator.hasNext())
 				{
-					((BlockBuilder) iterator.next()).Extend(num, line);
+					((BlockBuilder) iterator.next()).Extend(lineNumber, line);
 				}
 				BlockBuilder builder;
 				if (global::com.obnovan.simian.StreamLoader.GetRecyclePool(owner).Size() == global::com.obnovan.simian.StreamLoader.GetRecyclePool(owner).Capacity())
@@ -153,7 +153,7 @@ namespace com.obnovan.simian
 				{
 					builder = new BlockBuilder(owner, null);
 				}
-				builder.Begin(num, line);
+				builder.Begin(lineNumber, line);
 				global::com.obnovan.simian.StreamLoader.GetRecyclePool(owner).Add(builder);
 			}
 		}
@@ -168,18 +168,18 @@ namespace com.obnovan.simian
 
 			private long hash;
 
-			public void Extend(int num, HashingStringBuilder line)
+			public void Extend(int lineNumber, HashingStringBuilder line)
 			{
 				Guard.NotNull(line, "line");
 				hash = com.obnovan.simian.HashCombiner.Combine(hash, line.GetHash());
-				endLine = num;
+				endLine = lineNumber;
 			}
 
-			public void Begin(int num, HashingStringBuilder line)
+			public void Begin(int lineNumber, HashingStringBuilder line)
 			{
-				endLine = (startLine = num);
+				endLine = (startLine = lineNumber);
 				hash = 0L;
-				Extend(num, line);
+				Extend(lineNumber, line);
 			}
 
 			public void Commit()

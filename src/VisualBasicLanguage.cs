@@ -4,17 +4,17 @@ namespace com.obnovan.simian
 {
 	internal sealed class VisualBasicLanguage : LanguageProcessorBase
 	{
-		private static Set RESERVED_WORDS;
+		private static Set TYPE_NAMES;
 
 		private static Set IGNORED_KEYWORDS;
 
 		private static Set KEYWORDS_IGNORE_REGIONS;
 
-		private static BlockMarkers BLOCK_MARKERS;
+		private static BlockMarkers REGION_MARKERS;
 
 		private static Set KEYWORDS;
 
-		private static Set BLOCK_MARKER_KEYWORDS;
+		private static Set ALL_KEYWORDS;
 
 		private static Set BLOCK_TERMINATORS;
 
@@ -24,8 +24,8 @@ namespace com.obnovan.simian
 
 		static VisualBasicLanguage()
 		{
-			BLOCK_MARKERS = new BlockMarkers(VisualBasicLanguage.REGION_START, VisualBasicLanguage.REGION_END);
-			RESERVED_WORDS = new java.util.HashSet(
+			REGION_MARKERS = new BlockMarkers(VisualBasicLanguage.REGION_START, VisualBasicLanguage.REGION_END);
+			TYPE_NAMES = new java.util.HashSet(
 				java.util.Arrays.asList(new string[]
 				{
 					"Boolean", "Byte", "Char", "Date", "Decimal",
@@ -48,7 +48,7 @@ namespace com.obnovan.simian
 					"Unicode", "Variant", "WithEvents", "WriteOnly"
 				})
 			);
-			BLOCK_MARKER_KEYWORDS = new java.util.HashSet(
+			ALL_KEYWORDS = new java.util.HashSet(
 				java.util.Arrays.asList(new string[]
 				{
 					"AddHandler", "AddressOf", "And", "AndAlso", "As",
@@ -79,26 +79,26 @@ namespace com.obnovan.simian
 			IGNORED_KEYWORDS.addAll(KEYWORDS_IGNORE_REGIONS);
 			IGNORED_KEYWORDS.add(REGION_START);
 			IGNORED_KEYWORDS.add(REGION_END);
-			BLOCK_MARKER_KEYWORDS.addAll(KEYWORDS);
-			BLOCK_MARKER_KEYWORDS.addAll(BLOCK_TERMINATORS);
-			BLOCK_MARKER_KEYWORDS.addAll(IGNORED_KEYWORDS);
+			ALL_KEYWORDS.addAll(KEYWORDS);
+			ALL_KEYWORDS.addAll(BLOCK_TERMINATORS);
+			ALL_KEYWORDS.addAll(IGNORED_KEYWORDS);
 		}
 
 		internal VisualBasicLanguage()
 		{
 		}
 
-		public override IParser Tokenize(ILineHandler enumerator, Options options)
+		public override IParser Tokenize(ILineHandler handler, Options options)
 		{
 			Guard.NotNull(options, "options");
-			ILineHandler obj = enumerator;
-			Set set = IGNORED_KEYWORDS;
+			ILineHandler lineHandler = handler;
+			Set directives = IGNORED_KEYWORDS;
 			if (options.hasOption(Option.IGNORE_REGIONS))
 			{
-				obj = new IgnoreRegionFilter(enumerator, BLOCK_MARKERS);
-				set = KEYWORDS_IGNORE_REGIONS;
+				lineHandler = new IgnoreRegionFilter(handler, REGION_MARKERS);
+				directives = KEYWORDS_IGNORE_REGIONS;
 			}
-			ISourceWriter writer = this.CreateWriter(obj, options, KEYWORDS, set);
+			ISourceWriter writer = this.CreateWriter(lineHandler, options, KEYWORDS, directives);
 			NameFilter terminatorWriter = new NameFilter(BLOCK_TERMINATORS, writer);
 			KeywordClassifier classifier = new KeywordClassifier(this, terminatorWriter);
 			StringLiteralHandler literalHandler = new StringLiteralHandler(classifier);
@@ -107,12 +107,12 @@ namespace com.obnovan.simian
 
 		internal static Set GetTypeNames()
 		{
-			return RESERVED_WORDS;
+			return TYPE_NAMES;
 		}
 
 		internal static Set GetAllKeywords()
 		{
-			return BLOCK_MARKER_KEYWORDS;
+			return ALL_KEYWORDS;
 		}
 
 		public static void EnsureInitialized()
@@ -143,20 +143,20 @@ namespace com.obnovan.simian
 				this.language = language;
 			}
 
-			public override void EmitName(string line, int kind)
+			public override void EmitName(string text, int kind)
 			{
-				Guard.NotNull(line, "name");
-				if (VisualBasicLanguage.GetTypeNames().contains(line))
+				Guard.NotNull(text, "name");
+				if (VisualBasicLanguage.GetTypeNames().contains(text))
 				{
-					base.EmitName(line, ISourceWriter.KindType);
+					base.EmitName(text, ISourceWriter.KindType);
 				}
-				else if (VisualBasicLanguage.GetAllKeywords().contains(line))
+				else if (VisualBasicLanguage.GetAllKeywords().contains(text))
 				{
-					base.EmitName(line, ISourceWriter.KindKeyword);
+					base.EmitName(text, ISourceWriter.KindKeyword);
 				}
 				else
 				{
-					base.EmitName(line, ISourceWriter.KindVariable);
+					base.EmitName(text, ISourceWriter.KindVariable);
 				}
 			}
 		}
