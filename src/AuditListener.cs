@@ -4,11 +4,11 @@ namespace com.obnovan.simian
 {
 	public interface AuditListener
 	{
-		void  startCheck(ns8.Options o);
-		void  fileProcessed(ns8.SourceFile sf);
-		void  startSet(int i);
-		void  block(ns8.Block b);
-		void  endSet(string str);
-		void  endCheck(ns8.CheckSummary cs);
+		void  startCheck(ns8.Options options);
+		void  fileProcessed(ns8.SourceFile sourceFile);
+		void  startSet(int lineCount);
+		void  block(ns8.Block block);
+		void  endSet(string text);
+		void  endCheck(ns8.CheckSummary summary);
 	}
 }

@@ -19,7 +19,7 @@ namespace com.obnovan.simian
 			return String.instancehelper_startsWith(line, "'", startFrom);
 		}
 
-		public CommentHandler(ISourceWriter quoteHandler):base(quoteHandler)
+		public CommentHandler(ISourceWriter writer):base(writer)
 		{
 		}
 

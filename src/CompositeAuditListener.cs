@@ -24,57 +24,57 @@ namespace com.obnovan.simian
 			listeners.add(listener);
 		}
 
-		public void startCheck(com.obnovan.simian.Options o)
+		public void startCheck(com.obnovan.simian.Options options)
 		{
 			global::java.util.Iterator iterator = listeners.iterator();
 			while (iterator.hasNext())
 			{
-				((com.obnovan.simian.AuditListener) iterator.next()).startCheck(o);
+				((com.obnovan.simian.AuditListener) iterator.next()).startCheck(options);
 			}
 		}
 
-		public void fileProcessed(global::com.obnovan.simian.SourceFile sf)
+		public void fileProcessed(global::com.obnovan.simian.SourceFile sourceFile)
 		{
 			global::java.util.Iterator iterator = listeners.iterator();
 			while (iterator.hasNext())
 			{
-				((com.obnovan.simian.AuditListener) iterator.next()).fileProcessed(sf);
+				((com.obnovan.simian.AuditListener) iterator.next()).fileProcessed(sourceFile);
 			}
 		}
 
-		public void startSet(int i)
+		public void startSet(int lineCount)
 		{
 			global::java.util.Iterator iterator = listeners.iterator();
 			while (iterator.hasNext())
 			{
-				((global::com.obnovan.simian.AuditListener) iterator.next()).startSet(i);
+				((global::com.obnovan.simian.AuditListener) iterator.next()).startSet(lineCount);
 			}
 		}
 
-		public void block(global::com.obnovan.simian.Block b)
+		public void block(global::com.obnovan.simian.Block block)
 		{
 			global::java.util.Iterator iterator = listeners.iterator();
 			while (iterator.hasNext())
 			{
-				((global::com.obnovan.simian.AuditListener) iterator.next()).block(b);
+				((global::com.obnovan.simian.AuditListener) iterator.next()).block(block);
 			}
 		}
 
-		public void endSet(string str)
+		public void endSet(string text)
 		{
 			global::java.util.Iterator iterator = listeners.iterator();
 			while (iterator.hasNext())
 			{
-				((global::com.obnovan.simian.AuditListener) iterator.next()).endSet(str);
+				((global::com.obnovan.simian.AuditListener) iterator.next()).endSet(text);
 			}
 		}
 
-		public void endCheck(global::com.obnovan.simian.CheckSummary cs)
+		public void endCheck(global::com.obnovan.simian.CheckSummary summary)
 		{
 			global::java.util.Iterator iterator = listeners.iterator();
 			while (iterator.hasNext())
 			{
-				((global::com.obnovan.simian.AuditListener) iterator.next()).endCheck(cs);
+				((global::com.obnovan.simian.AuditListener) iterator.next()).endCheck(summary);
 			}
 		}
 	}

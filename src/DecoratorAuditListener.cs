@@ -15,34 +15,34 @@ namespace com.obnovan.simian
             this.listener = listener;
         }
 
-        public virtual void startCheck(Options o)
+        public virtual void startCheck(Options options)
         {
-            this.listener.startCheck(o);
+            this.listener.startCheck(options);
         }
 
-        public virtual void fileProcessed(SourceFile sf)
+        public virtual void fileProcessed(SourceFile sourceFile)
         {
-            this.listener.fileProcessed(sf);
+            this.listener.fileProcessed(sourceFile);
         }
 
-        public virtual void startSet(int i)
+        public virtual void startSet(int lineCount)
         {
-            this.listener.startSet(i);
+            this.listener.startSet(lineCount);
         }
 
-        public virtual void block(Block b)
+        public virtual void block(Block block)
         {
-            this.listener.block(b);
+            this.listener.block(block);
         }
 
-        public virtual void endSet(string str)
+        public virtual void endSet(string text)
         {
-            this.listener.endSet(str);
+            this.listener.endSet(text);
         }
 
-        public virtual void endCheck(CheckSummary cs)
+        public virtual void endCheck(CheckSummary summary)
         {
-            this.listener.endCheck(cs);
+            this.listener.endCheck(summary);
         }
     }
 }

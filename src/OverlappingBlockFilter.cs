@@ -47,14 +47,14 @@ namespace com.obnovan.simian
 			}
 		}
 
-        public override void endSet(string str)
+        public override void endSet(string text)
 		{
 			if (!candidateBlocks.isEmpty())
 			{
 				base.startSet(lineCount);
 				for (Iterator it = candidateBlocks.iterator(); it.hasNext(); )
 					base.block((Block) it.next());
-				base.endSet(str);
+				base.endSet(text);
 			}
 			candidateBlocks = null;
 			pendingBlocks = null;

@@ -5,7 +5,6 @@ namespace com.obnovan.simian
 	using global::java.io;
 	using global::java.util;
 
-	// Java: com.obnovan.simian.StreamLoader
 	public sealed class StreamLoader : java.lang.Object
 	{
 		private Checker checker;
