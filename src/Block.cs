@@ -8,6 +8,6 @@ namespace com.obnovan.simian
 		int getStartLineNumber();
 		int getEndLineNumber();
 		bool isSubsumed();
-		bool isOverlapping(ns8.Block b);
+		bool isOverlapping(ns8.Block other);
 	}
 }

@@ -17,23 +17,23 @@ namespace com.obnovan.simian
 
 		private IBlockFactory sourceFactory;
 
-		public Checker(AuditListener al, Options o)
+		public Checker(AuditListener al, Options options)
 		{
-			Guard.NotNull(o, "options");
+			Guard.NotNull(options, "options");
 			AuditListener listener = al;
-			if (o.hasOption(Option.REPORT_DUPLICATE_TEXT))
+			if (options.hasOption(Option.REPORT_DUPLICATE_TEXT))
 			{
 				listener = new DuplicateTextAuditListener(listener);
 			}
 			decorator = new CheckStatistics(listener);
 			DecoratorAuditListener decorated = decorator;
-			if (o.hasOption(Option.IGNORE_OVERLAPPING_BLOCKS))
+			if (options.hasOption(Option.IGNORE_OVERLAPPING_BLOCKS))
 			{
 				decorated = new OverlappingBlockFilter(decorated);
 			}
 			this.auditListener = decorated;
-			sourceFactory = new SourceRegistry(o.getThreshold());
-			this.options = o;
+			sourceFactory = new SourceRegistry(options.getThreshold());
+			this.options = options;
 			this.auditListener.startCheck(this.options);
 		}
 

@@ -8,9 +8,9 @@ namespace com.obnovan.simian
 
 		private int lineNumber;
 
-		public CobolLineReader(global::java.io.Reader r)
+		public CobolLineReader(global::java.io.Reader reader)
 		{
-			reader = new global::java.io.LineNumberReader(r);
+			this.reader = new global::java.io.LineNumberReader(reader);
 		}
 
 		public virtual string readLine()

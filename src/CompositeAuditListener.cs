@@ -7,10 +7,10 @@ namespace com.obnovan.simian
 	{
 		private List listeners;
 
-		public CompositeAuditListener(Collection c)
+		public CompositeAuditListener(Collection components)
 		{
-			Guard.NotNull(c, "components");
-			listeners = new ArrayList(c);
+			Guard.NotNull(components, "components");
+			listeners = new ArrayList(components);
 		}
 
 		public CompositeAuditListener()
